@@ -1,0 +1,54 @@
+						 namespace GameListLib
+{
+    partial class MyGameList
+    {
+        private const int GAME_WIDTH = 70;
+        private const int GAME_HEIGHT = 107;
+        private const int HEAD_HEIGHT = 0;
+        
+        private int columnCount = 3;
+        private int maxCount = 30;
+
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>        
+        private System.ComponentModel.IContainer components = null;
+        
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // MyGameList
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
+            this.BackColor = System.Drawing.Color.Transparent;
+            this.Margin = new System.Windows.Forms.Padding(2);
+            this.Name = "MyGameList";
+            this.Size = new System.Drawing.Size(43, 32);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}
