@@ -205,7 +205,7 @@ namespace ControlSetControl
             string num = t.Tag.ToString();
             // The emulator window is activated before the instruction carrying the field's number
             // is sent.
-            int i = Gc.ActiveWnd(Gc.hPFBA);
+            Gc.ActiveWnd(Gc.hPFBA);
             Gc.ExeInstruction(Gc.hPFBA, 3, num);
         }
         /// <summary>

@@ -52,6 +52,12 @@ namespace EntitySet.Common
         /// </summary>
         wait = 0,  // 等待
         playing = 1, // 游戏中
-        idle = 2   // 空闲
+        idle = 2,   // 空闲
+        Normal = idle,
+        Game = playing,
+        Prepare = 3,
+        Hall = 4,
+        InMainGameHall = 5,
+        InHall = 6
     }
 }

@@ -9,10 +9,13 @@ namespace Protocol.Chat
     [Serializable]
     public class ChatMessage : CommonProtocol
     {
+        public string UserName { get; set; }
+        public string Message { get; set; }
     }
     [Serializable]
     public class HallChatMessage : ChatMessage
     { 
+        public int HallId { get; set; }
     }
     /// <summary>
     /// Derives from HallChatMessage, so code matching hall messages also receives table messages.

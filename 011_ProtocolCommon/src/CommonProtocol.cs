@@ -158,7 +158,12 @@ namespace Protocol.Common
         add,
         remove,
         getbyseries,
-        getallseries
+        getallseries,
+        FindFavoriteGame = getbyuserid,
+        AddFavoriteGame = add,
+        DeleteFavoriteGame = remove,
+        CancelFavorite = remove,
+        Remove_Favorite = remove
     }
     /// <summary>
     /// UserID and GameID are strings here while most other messages carry ids as int, so the
