@@ -6,7 +6,6 @@ using EntitySet.Common;
 using Desk.Interface;
 
 using EntitySet.Client;
-using CommTool.Common;
 using System.IO;
 using System.Reflection;
 

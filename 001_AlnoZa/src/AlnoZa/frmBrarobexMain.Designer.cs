@@ -3,7 +3,7 @@ namespace AlnoZa
 {
     partial class frmBrarobexMain
     {
-        public static AlnoZa.MainForm frm = null;
+        public static frmBrarobexClient.MainForm frm = null;
 
 
 

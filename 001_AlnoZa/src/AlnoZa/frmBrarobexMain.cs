@@ -12,6 +12,8 @@ using System.IO;
 using System.Net.NetworkInformation;
 using CommTool.WebImage;
 using GameListLib;
+using Action = System.Action;
+using COPYDATASTRUCT = GameCommu.GameCommu.COPYDATASTRUCT;
 
 
 namespace AlnoZa
@@ -1132,7 +1134,7 @@ namespace AlnoZa
 
                     // frm is assigned before resizeMainForm, which returns early while frm is null
                     // and is what first shows the new window.
-                    frm = new AlnoZa.MainForm();
+                    frm = new frmBrarobexClient.MainForm();
                     frm.loadData(mg.GameName, Convert.ToInt32(mg.GameID), mg.GameCategory);
                     frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
                     resizeMainForm();

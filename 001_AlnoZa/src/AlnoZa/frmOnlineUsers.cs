@@ -10,6 +10,7 @@ using Protocol.Common;
 using CommTool.WebService;
 using CommTool.MyService;
 using Protocol.Base;
+using Action = System.Action;
 namespace AlnoZa
 {
     public partial class frmOnlineUsers : Form

@@ -128,6 +128,11 @@ namespace AlnoZa
 
         }
 
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            LoadProfilesTocbb();
+        }
+
         private void LoadProfilesTocbb()
         {
             IWMEncProfileCollection wec = enc.ProfileCollection;

@@ -15,6 +15,8 @@ using System.Diagnostics;
 using EntitySet.Client;
 using AlnoZa.Properties;
 using CommTool.WebImage;
+using AlnoZa;
+using Action = System.Action;
 
 namespace frmBrarobexClient
 {
@@ -176,21 +178,21 @@ namespace frmBrarobexClient
                     case "510":
                         {
                             ResponseDisconnect rd = (ResponseDisconnect)sender;
-                            Action<int, int> act = new Action<int, int>(this.DisplayTreeview);
+                            System.Action<int, int> act = new System.Action<int, int>(this.DisplayTreeview);
                             this.Invoke(act, rd.HallId, -1);
                             break;
                         }
                     case "512":
                         {
                             ResponseLeaveHall rlh = (ResponseLeaveHall)sender;
-                            Action<int, int> act = new Action<int, int>(this.DisplayTreeview);
+                            System.Action<int, int> act = new System.Action<int, int>(this.DisplayTreeview);
                             this.Invoke(act, rlh.HallId, -1);
                             break;
                         }
                     case "514":
                         {
                             ResponseJoinHall rjh = (ResponseJoinHall)sender;
-                            Action<int, int> act = new Action<int, int>(this.DisplayTreeview);
+                            System.Action<int, int> act = new System.Action<int, int>(this.DisplayTreeview);
                             this.Invoke(act, rjh.HallId, 1);
                             break;
                         }
@@ -521,7 +523,7 @@ namespace frmBrarobexClient
 
                 // The hall is not left while one of the tab's room forms is open; the tab's action
                 // is run on the UI thread instead.
-                if (tp.frm != null || tp.frm1 != null)
+                if (tp.frm != null || tp.frm1 != null || tp.frm2 != null)
                 {
                     actionFocus act = new actionFocus(tp.ToString);
                     this.Invoke(act);
@@ -776,7 +778,7 @@ namespace frmBrarobexClient
                             // A tab with an open room form stops the whole pass before any later
                             // tab is left. reClose limits the focus action to once per close
                             // attempt.
-                            if (tp.frm != null || tp.frm1 != null)
+                            if (tp.frm != null || tp.frm1 != null || tp.frm2 != null)
                             {
                                 if (!reClose)
                                 {
