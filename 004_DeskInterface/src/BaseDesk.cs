@@ -141,6 +141,7 @@ namespace Desk.Interface
                 }
             }
             DeskInfo.DeskStatus = tmp;
+            Invalidate();
         }
 
 
@@ -156,6 +157,7 @@ namespace Desk.Interface
         protected virtual void UpdateDeskGameStatu(EnumGameStatu statu)
         {
             DeskInfo.GameStatu = statu;
+            Invalidate();
         }
 
         #endregion
@@ -168,7 +170,8 @@ namespace Desk.Interface
         /// <param name="user"></param>
         protected virtual void BindingControlsForAddUser(ClientUserHallInfo user) 
         {
-            
+            seatNames[user.DeskPosition] = user.UserName;
+            Invalidate();
         }
 
         protected virtual void UpdateHostID(int deskid, int hostid) 
@@ -176,7 +179,60 @@ namespace Desk.Interface
  
         }
 
-        protected virtual void BindingControlsForRemoveUser(int deskPosition) { }
+        protected virtual void BindingControlsForRemoveUser(int deskPosition)
+        {
+            seatNames.Remove(deskPosition);
+            Invalidate();
+        }
+
+        /// <summary>
+        /// The name shown at each seat, by DeskPosition.
+        /// </summary>
+        private readonly Dictionary<int, string> seatNames = new Dictionary<int, string>();
+
+        public string SeatName(int deskPosition)
+        {
+            string name;
+            return seatNames.TryGetValue(deskPosition, out name) ? name : null;
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (OnDeskClicked != null)
+            {
+                OnDeskClicked(this, new DeskEvent { Bd = this });
+            }
+        }
+
+        /// <summary>
+        /// Draws the table with its number and state, and the seated names around it.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (DeskInfo == null)
+            {
+                return;
+            }
+            Rectangle table = new Rectangle(Width / 4, Height / 4, Width / 2, Height / 2);
+            e.Graphics.FillEllipse(DeskInfo.GameStatu == EnumGameStatu.Game ? Brushes.IndianRed : Brushes.ForestGreen, table);
+            string text = "第" + DeskInfo.DeskId + "桌" + (DeskInfo.GameStatu == EnumGameStatu.Game ? "\n游戏中" : "");
+            TextRenderer.DrawText(e.Graphics, text, Font, table, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            Rectangle[] seats =
+            {
+                new Rectangle(0, 0, Width, Height / 4),
+                new Rectangle(Width * 3 / 4, Height / 4, Width / 4, Height / 2),
+                new Rectangle(0, Height * 3 / 4, Width, Height / 4),
+                new Rectangle(0, Height / 4, Width / 4, Height / 2)
+            };
+            foreach (KeyValuePair<int, string> seat in seatNames)
+            {
+                bool ready = seat.Key > 0 && (DeskInfo.DeskStatus & (1 << (seat.Key - 1))) != 0;
+                TextRenderer.DrawText(e.Graphics, seat.Value + (ready ? "(准备)" : ""), Font, seats[(seat.Key + 3) % 4], Color.Black,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            }
+        }
         #endregion
 
         /// <summary>

@@ -17,6 +17,8 @@ namespace GameListLib
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem aaToolStripMenuItem;
 
         public MyGame()
         {
@@ -110,6 +112,9 @@ namespace GameListLib
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.aaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.picGame = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.lblGamers = new System.Windows.Forms.Label();
@@ -120,8 +125,22 @@ namespace GameListLib
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aaToolStripMenuItem});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
+            // 
+            // aaToolStripMenuItem
+            // 
+            this.aaToolStripMenuItem.Name = "aaToolStripMenuItem";
+            this.aaToolStripMenuItem.Text = "删除";
+            this.aaToolStripMenuItem.Click += new System.EventHandler(this.aaToolStripMenuItem_Click);
+            // 
             // picGame
             // 
+            this.picGame.ContextMenuStrip = this.contextMenuStrip1;
             this.picGame.ImageLocation = "";
             this.picGame.Location = new System.Drawing.Point(2, -1);
             this.picGame.Margin = new System.Windows.Forms.Padding(2);
@@ -194,6 +213,7 @@ namespace GameListLib
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.lblGameName);
             this.Controls.Add(this.lblGamers);
+            this.ContextMenuStrip = this.contextMenuStrip1;
             this.Cursor = System.Windows.Forms.Cursors.Hand;
             this.Name = "MyGame";
             this.Size = new System.Drawing.Size(70, 107);

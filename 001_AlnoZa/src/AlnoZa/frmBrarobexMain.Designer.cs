@@ -695,6 +695,7 @@ namespace AlnoZa
             this.myGameList3.Size = new System.Drawing.Size(893, 566);
             this.myGameList3.TabIndex = 2;
             this.myGameList3.Clicked += new GameListLib.MyGameList.OnClicked(this.myGameList1_DoubleClicked);
+            this.myGameList3.Removed += new GameListLib.MyGameList.OnClicked(this.myGameList1_Removed);
             this.myGameList3.DoubleClick += new System.EventHandler(this.myGameList1_DoubleClicked);
             // 
             // lblMdGameCount

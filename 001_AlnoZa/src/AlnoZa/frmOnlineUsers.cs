@@ -221,6 +221,7 @@ namespace AlnoZa
             s.GetOnLineUserCompleted +=new GetOnLineUserCompletedEventHandler(s_GetOnLineUserCompleted);
   
             Protocol.Common.RequestOnLineUsers usersObject = new Protocol.Common.RequestOnLineUsers();
+            usersObject.Protocol = "573";
             SocketHelper.Instance().Send(usersObject);
 
             
