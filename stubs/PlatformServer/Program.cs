@@ -11,14 +11,22 @@ namespace PlatformServer
     {
         public static void Main(string[] args)
         {
+            Start(args.Length > 0 ? int.Parse(args[0]) : 8501, args.Length > 1 ? int.Parse(args[1]) : 80);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Starts both servers on background threads once they listen.
+        /// </summary>
+        public static void Start(int tcpPort, int webPort)
+        {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             Data data = Data.Load(Path.Combine(dir, "data.txt"));
-            int tcpPort = args.Length > 0 ? int.Parse(args[0]) : 8501;
-            int webPort = args.Length > 1 ? int.Parse(args[1]) : 80;
             object gate = new object();
             Web web = new Web(data, gate, Path.Combine(dir, "web"));
-            new Thread(() => web.Listen(webPort)) { IsBackground = true }.Start();
-            new Server(data, gate).Listen(tcpPort);
+            Server server = new Server(data, gate);
+            web.Start(webPort);
+            server.Start(tcpPort);
         }
     }
 }

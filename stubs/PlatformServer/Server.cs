@@ -65,11 +65,16 @@ namespace PlatformServer
             this.gate = gate;
         }
 
-        public void Listen(int port)
+        public void Start(int port)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Console.WriteLine("Protocol server on 127.0.0.1:" + port);
+            new Thread(() => Listen(listener)) { IsBackground = true }.Start();
+        }
+
+        private void Listen(TcpListener listener)
+        {
             while (true)
             {
                 Session session = new Session { Client = listener.AcceptTcpClient() };

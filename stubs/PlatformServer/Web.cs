@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Security;
 using System.Text;
+using System.Threading;
 using System.Xml;
 
 namespace PlatformServer
@@ -25,12 +26,17 @@ namespace PlatformServer
             this.root = root;
         }
 
-        public void Listen(int port)
+        public void Start(int port)
         {
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             Console.WriteLine("Web server on 127.0.0.1:" + port);
+            new Thread(() => Listen(listener)) { IsBackground = true }.Start();
+        }
+
+        private void Listen(HttpListener listener)
+        {
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();

@@ -267,7 +267,7 @@ namespace AlnoZa
 
         /// <summary>
         /// Both paths are resolved with GetFullPath, so ".." segments and rooted names are judged
-        /// by where they end up. The root gets exactly one trailing backslash, so a sibling such as
+        /// by where they end up. The root gets exactly one trailing separator, so a sibling such as
         /// "games2" does not pass as inside "games". The comparison ignores case, as Windows paths
         /// do. Any path the framework rejects counts as outside.
         /// </summary>
@@ -275,7 +275,7 @@ namespace AlnoZa
         {
             try
             {
-                string root = Path.GetFullPath(baseFolder).TrimEnd('\\') + "\\";
+                string root = Path.GetFullPath(baseFolder).TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 string full = Path.GetFullPath(path);
                 return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }
