@@ -169,11 +169,13 @@ namespace AlnoZa.Tests
     /// </summary>
     public sealed class Player : IDisposable
     {
-        private readonly TcpClient client = new TcpClient("127.0.0.1", 8501);
+        private readonly TcpClient client;
         public readonly List<CommonProtocol> Received = new List<CommonProtocol>();
 
         public Player(string login)
         {
+            Ui.StartServer();
+            client = new TcpClient("127.0.0.1", 8501);
             new Thread(Receive) { IsBackground = true }.Start();
             Send(new RequestLogin { Protocol = "501", LoginUserId = login, Password = login });
             Ui.Wait(() => Has("502.1"));
