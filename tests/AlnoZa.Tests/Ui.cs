@@ -60,6 +60,12 @@ namespace AlnoZa.Tests
                         form.DialogResult = Answer;
                         form.Close();
                     }
+                    else if (form is frmUploadMovie && form.Tag == null)
+                    {
+                        form.Tag = "sent";
+                        Button upload = form.Controls.OfType<Button>().First();
+                        form.BeginInvoke(new Action(upload.PerformClick));
+                    }
                     else if (form is LoginForm && form.Tag == null)
                     {
                         form.Tag = "filled";
@@ -67,7 +73,8 @@ namespace AlnoZa.Tests
                         boxes[0].Text = Login[0];
                         boxes[1].Text = Login[1];
                         boxes[2].Text = "127.0.0.1";
-                        form.Controls.OfType<Button>().First().PerformClick();
+                        Button login = form.Controls.OfType<Button>().First();
+                        form.BeginInvoke(new Action(login.PerformClick));
                     }
                 }
             };
