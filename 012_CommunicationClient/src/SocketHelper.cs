@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using Communication.Common;
@@ -63,10 +64,7 @@ namespace Communication.Client
 
         public void Send(CommonProtocol message)
         {
-            byte[] body = SerializationHelper.GetSerializationBytes(message);
-            byte[] frame = new byte[4 + body.Length];
-            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
-            body.CopyTo(frame, 4);
+            byte[] frame = Frame(message);
             lock (sendLock)
             {
                 if (stream == null)
@@ -78,39 +76,62 @@ namespace Communication.Client
         }
 
         /// <summary>
-        /// Gathers the received bytes until a whole message is there, then hands each one on.
+        /// One message as it goes on the wire: its 4-byte length, then the serialized message.
         /// </summary>
+        public static byte[] Frame(CommonProtocol message)
+        {
+            byte[] body = SerializationHelper.GetSerializationBytes(message);
+            byte[] frame = new byte[4 + body.Length];
+            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
+            body.CopyTo(frame, 4);
+            return frame;
+        }
+
         private void Receive(object state)
         {
-            NetworkStream ns = (NetworkStream)state;
-            SplitBytes split = new SplitBytes();
-            byte[] buffer = new byte[8192];
             try
             {
-                int count;
-                while ((count = ns.Read(buffer, 0, buffer.Length)) > 0)
+                Receive((Stream)state, message =>
                 {
-                    split.AddBytes(buffer, count);
-                    byte[] all = split.ReceiveAllByte;
-                    while (all.Length >= 4 && all.Length >= 4 + BitConverter.ToInt32(all, 0))
+                    EventHandler handler = BuildText;
+                    if (handler != null)
                     {
-                        int length = BitConverter.ToInt32(all, 0);
-                        byte[] body = new byte[length];
-                        Array.Copy(all, 4, body, 0, length);
-                        split.AddBytes(all, 4 + length, 0);
-                        all = split.ReceiveAllByte;
-                        CommonProtocol message = SerializationHelper.GetDeserializationObject(body) as CommonProtocol;
-                        EventHandler handler = BuildText;
-                        if (message != null && handler != null)
-                        {
-                            handler(message, EventArgs.Empty);
-                        }
+                        handler(message, EventArgs.Empty);
                     }
-                }
+                });
             }
             catch (Exception)
             {
                 // A lost connection ends the receiving quietly.
+            }
+        }
+
+        /// <summary>
+        /// Reads the stream until it ends and hands on each whole message: the received bytes
+        /// gather in SplitBytes until a message is complete.
+        /// </summary>
+        public static void Receive(Stream stream, Action<CommonProtocol> handle)
+        {
+            SplitBytes split = new SplitBytes();
+            byte[] buffer = new byte[8192];
+            int count;
+            while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                split.AddBytes(buffer, count);
+                byte[] all = split.ReceiveAllByte;
+                while (all.Length >= 4 && all.Length >= 4 + BitConverter.ToInt32(all, 0))
+                {
+                    int length = BitConverter.ToInt32(all, 0);
+                    byte[] body = new byte[length];
+                    Array.Copy(all, 4, body, 0, length);
+                    split.AddBytes(all, 4 + length, 0);
+                    all = split.ReceiveAllByte;
+                    CommonProtocol message = SerializationHelper.GetDeserializationObject(body) as CommonProtocol;
+                    if (message != null)
+                    {
+                        handle(message);
+                    }
+                }
             }
         }
 

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Communication.Common;
+using Communication.Client;
 using EntitySet.Common;
 using Protocol.Base;
 using Protocol.Common;
@@ -32,10 +32,7 @@ namespace PlatformServer
 
             public void Send(CommonProtocol message)
             {
-                byte[] body = SerializationHelper.GetSerializationBytes(message);
-                byte[] frame = new byte[4 + body.Length];
-                BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
-                body.CopyTo(frame, 4);
+                byte[] frame = SocketHelper.Frame(message);
                 try
                 {
                     lock (this)
@@ -88,33 +85,15 @@ namespace PlatformServer
 
         private void Receive(Session session)
         {
-            SplitBytes split = new SplitBytes();
-            byte[] buffer = new byte[8192];
             try
             {
-                NetworkStream ns = session.Client.GetStream();
-                int count;
-                while ((count = ns.Read(buffer, 0, buffer.Length)) > 0)
+                SocketHelper.Receive(session.Client.GetStream(), message =>
                 {
-                    split.AddBytes(buffer, count);
-                    byte[] all = split.ReceiveAllByte;
-                    while (all.Length >= 4 && all.Length >= 4 + BitConverter.ToInt32(all, 0))
+                    lock (gate)
                     {
-                        int length = BitConverter.ToInt32(all, 0);
-                        byte[] body = new byte[length];
-                        Array.Copy(all, 4, body, 0, length);
-                        split.AddBytes(all, 4 + length, 0);
-                        all = split.ReceiveAllByte;
-                        CommonProtocol message = SerializationHelper.GetDeserializationObject(body) as CommonProtocol;
-                        if (message != null)
-                        {
-                            lock (gate)
-                            {
-                                Handle(session, message);
-                            }
-                        }
+                        Handle(session, message);
                     }
-                }
+                });
             }
             catch (Exception ex)
             {

@@ -7,7 +7,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Communication.Common;
+using Communication.Client;
 using Protocol.Base;
 using Protocol.Common;
 
@@ -198,25 +198,21 @@ namespace AlnoZa.Tests
 
         public void Send(CommonProtocol message)
         {
-            byte[] body = SerializationHelper.GetSerializationBytes(message);
-            NetworkStream ns = client.GetStream();
-            ns.Write(BitConverter.GetBytes(body.Length), 0, 4);
-            ns.Write(body, 0, body.Length);
+            byte[] frame = SocketHelper.Frame(message);
+            client.GetStream().Write(frame, 0, frame.Length);
         }
 
         private void Receive()
         {
             try
             {
-                BinaryReader reader = new BinaryReader(client.GetStream());
-                while (true)
+                SocketHelper.Receive(client.GetStream(), message =>
                 {
-                    object message = SerializationHelper.GetDeserializationObject(reader.ReadBytes(reader.ReadInt32()));
                     lock (Received)
                     {
-                        Received.Add((CommonProtocol)message);
+                        Received.Add(message);
                     }
-                }
+                });
             }
             catch (Exception)
             {
