@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Communication.Client;
@@ -81,14 +82,9 @@ namespace AlnoZa
         /// </summary>
         public int FreeSeat(int deskId)
         {
-            for (int seat = 1; seat <= Math.Max(1, HallInfo.AllowPeopleInDeskCount); seat++)
+            for (int seat = 1; seat <= HallInfo.AllowPeopleInDeskCount; seat++)
             {
-                bool taken = false;
-                foreach (ClientUserHallInfo u in users.Values)
-                {
-                    taken |= u.DeskId == deskId && u.DeskPosition == seat;
-                }
-                if (!taken)
+                if (!users.Values.Any(u => u.DeskId == deskId && u.DeskPosition == seat))
                 {
                     return seat;
                 }
@@ -145,7 +141,7 @@ namespace AlnoZa
                 {
                     Thread.Sleep(10);
                 }
-                Handle(cp);
+                Apply(cp);
             }
             catch (Exception ex)
             {
@@ -153,7 +149,7 @@ namespace AlnoZa
             }
         }
 
-        private void Handle(CommonProtocol cp)
+        private void Apply(CommonProtocol cp)
         {
             switch (cp.Protocol)
             {
