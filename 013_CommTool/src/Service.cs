@@ -57,7 +57,8 @@ namespace CommTool.MyService
             {
                 getOnLineUserCompleted = OnGetOnLineUserCompleted;
             }
-            InvokeAsync("GetOnLineUser", new object[] { userNames, param }, getOnLineUserCompleted, null);
+            // Each call has its own state, so calls may overlap.
+            InvokeAsync("GetOnLineUser", new object[] { userNames, param }, getOnLineUserCompleted, new object());
         }
 
         private void OnGetOnLineUserCompleted(object arg)
@@ -77,7 +78,7 @@ namespace CommTool.MyService
 
         public void UpdateUserExperienceAsync(string param)
         {
-            InvokeAsync("UpdateUserExperience", new object[] { param }, delegate { }, null);
+            InvokeAsync("UpdateUserExperience", new object[] { param }, delegate { }, new object());
         }
     }
 }

@@ -232,7 +232,7 @@ namespace PlatformServer
 
         private UserInfo Online(Session s)
         {
-            UserInfo info = new UserInfo { UserId = s.User.UserId, UserName = s.User.Name, ImageIndex = s.User.ImageIndex, LoginStatus = true, GameServerPing = s.Ping, SeatingHallName = "" };
+            UserInfo info = new UserInfo { UserId = s.User.UserId, UserName = s.User.Name, ImageIndex = s.User.ImageIndex, LoginStatus = true, GameServerPing = s.Ping, SeatingHallName = "", GameStatu = EnumGameStatu.Normal };
             foreach (KeyValuePair<int, List<UserHallInfo>> hall in halls)
             {
                 UserHallInfo u = hall.Value.FirstOrDefault(x => x.UserId == s.User.UserId);

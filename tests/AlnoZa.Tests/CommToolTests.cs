@@ -53,18 +53,22 @@ namespace AlnoZa.Tests
             string dataSet = xml.ToString().Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "").Replace("<NewDataSet>", "<NewDataSet xmlns=\"\">");
 
             using (LoopbackHttp http = new LoopbackHttp(r => Tuple.Create(200, "text/xml; charset=utf-8",
-                r.Headers["SOAPAction"].Contains("DelOnlinGame") ? SoapAnswer("DelOnlinGame", "0|deleted") : SoapAnswer("GetOnLineUser", dataSet))))
+                r.Headers["SOAPAction"].Contains("DelOnlinGame") ? SoapAnswer("DelOnlinGame", "0|deleted")
+                : r.Headers["SOAPAction"].Contains("UpdateUserExperience") ? SoapAnswer("UpdateUserExperience", "") : SoapAnswer("GetOnLineUser", dataSet))))
             {
                 Service service = WebServiceHelper.CreateMyService(http.BaseUrl + "CommWebservice/Service.asmx");
                 Assert.Equal("0|deleted", service.DelOnlinGame("3|Contra|fcroms"));
-                Assert.Contains("3|Contra|fcroms", http.LastRequestBody);
+                Assert.Contains("3|Contra|fcroms", http.Requests[0]);
 
                 DataSet result = null;
                 ManualResetEvent done = new ManualResetEvent(false);
                 service.GetOnLineUserCompleted += (sender, e) => { result = e.Result; done.Set(); };
                 service.GetOnLineUserAsync("alice", "ttt");
+                service.UpdateUserExperienceAsync("alice|1");
                 Assert.True(done.WaitOne(5000));
-                Assert.Contains("alice", http.LastRequestBody);
+                Assert.True(SpinWait.SpinUntil(() => http.Requests.Count == 3, 5000));
+                Assert.Contains(http.Requests, r => r.Contains("<userNames>alice</userNames>"));
+                Assert.Contains(http.Requests, r => r.Contains("alice|1"));
                 Assert.Equal("12", result.Tables[0].Rows[0]["mainGrade"].ToString());
             }
         }

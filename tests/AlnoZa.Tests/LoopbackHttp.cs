@@ -15,7 +15,7 @@ namespace AlnoZa.Tests
     {
         private readonly HttpListener listener = new HttpListener();
         public readonly string BaseUrl;
-        public string LastRequestBody;
+        public readonly System.Collections.Generic.List<string> Requests = new System.Collections.Generic.List<string>();
 
         public LoopbackHttp(Func<HttpListenerRequest, Tuple<int, string, byte[]>> handler)
         {
@@ -33,7 +33,10 @@ namespace AlnoZa.Tests
                     try
                     {
                         HttpListenerContext context = listener.GetContext();
-                        LastRequestBody = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                        lock (Requests)
+                        {
+                            Requests.Add(new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd());
+                        }
                         Tuple<int, string, byte[]> answer = handler(context.Request);
                         context.Response.StatusCode = answer.Item1;
                         context.Response.ContentType = answer.Item2;
