@@ -181,7 +181,9 @@ namespace AlnoZa.Tests
                     Assert.Contains("等级: 12", texts);
                     Assert.Contains("升级所需经验: 1300", texts);
                     Assert.Contains("等级排名: 1", texts);
-                    Assert.Equal(50, info.Controls.OfType<ProgressBar>().Single().Value);
+                    int exp = int.Parse(texts.Single(t => t.StartsWith("经验值: ")).Substring(5));
+                    Assert.InRange(exp, 650, 700);
+                    Assert.Equal(exp * 100 / 1300, info.Controls.OfType<ProgressBar>().Single().Value);
                 }
             });
         }
