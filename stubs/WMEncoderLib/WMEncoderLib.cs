@@ -3,7 +3,6 @@
 // RunState and writes the output file named in File.LocalFileName; it encodes no picture.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Xml;
 
 namespace WMEncoderLib

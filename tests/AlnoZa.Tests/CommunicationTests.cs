@@ -14,13 +14,10 @@ namespace AlnoZa.Tests
 {
     public class CommunicationTests
     {
+        // The framing that Send writes is read back by hand below; received frames use it too.
         private static byte[] Frame(CommonProtocol message)
         {
-            byte[] body = SerializationHelper.GetSerializationBytes(message);
-            byte[] frame = new byte[4 + body.Length];
-            BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
-            body.CopyTo(frame, 4);
-            return frame;
+            return SocketHelper.Frame(message);
         }
 
         [Fact]
