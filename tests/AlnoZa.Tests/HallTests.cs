@@ -119,7 +119,7 @@ namespace AlnoZa.Tests
         }
 
         [Fact]
-        public void SittingTakesTheFirstFreeSeatAndAFullDeskIsRefused()
+        public void SittingTakesTheFirstFreeSeatAndAFullOrPlayingDeskIsRefused()
         {
             using (Player bob = new Player("bob"))
             using (Player carol = new Player("carol"))
@@ -133,6 +133,11 @@ namespace AlnoZa.Tests
                     Assert.True(Ui.Wait(() => Desks(tab)[2].SeatName(2) == "Carol"));
                     Click(Desks(tab)[2]);
                     Assert.True(Ui.Wait(() => Ui.Messages.Contains("这张桌子已经坐满了")));
+                    carol.Send(new LeaveDesk { Protocol = "525", HallId = 1, DeskId = 3 });
+                    bob.Send(new RequestPrepareStatus { Protocol = "527", HallId = 1, DeskId = 3, IsPrepareOK = true });
+                    Assert.True(Ui.Wait(() => Desks(tab)[2].DeskInfo.GameStatu == EnumGameStatu.Game));
+                    Click(Desks(tab)[2]);
+                    Assert.True(Ui.Wait(() => Ui.Messages.Contains("这张桌子正在游戏中")));
                     Assert.Null(tab.frm1);
 
                     HallTabPage second = Enter(hall, 3);
