@@ -25,7 +25,8 @@ namespace AlnoZa
 
         private readonly DeskContainer deskContainer = new DeskContainer();
         /// <summary>
-        /// Everyone in the hall by user id; the seated ones are the instances the desks hold.
+        /// Everyone in the hall by user id; the seated ones are the instances the desks hold. Only
+        /// the receiving thread changes it.
         /// </summary>
         private readonly Dictionary<int, ClientUserHallInfo> users = new Dictionary<int, ClientUserHallInfo>();
 
@@ -82,11 +83,14 @@ namespace AlnoZa
         /// </summary>
         public int FreeSeat(int deskId)
         {
-            for (int seat = 1; seat <= HallInfo.AllowPeopleInDeskCount; seat++)
+            lock (users)
             {
-                if (!users.Values.Any(u => u.DeskId == deskId && u.DeskPosition == seat))
+                for (int seat = 1; seat <= HallInfo.AllowPeopleInDeskCount; seat++)
                 {
-                    return seat;
+                    if (!users.Values.Any(u => u.DeskId == deskId && u.DeskPosition == seat))
+                    {
+                        return seat;
+                    }
                 }
             }
             return 0;
@@ -118,7 +122,10 @@ namespace AlnoZa
             if (!users.TryGetValue(userId, out user))
             {
                 user = new ClientUserHallInfo { UserId = userId, HallId = HallInfo.HallId, UserName = userId.ToString() };
-                users[userId] = user;
+                lock (users)
+                {
+                    users[userId] = user;
+                }
             }
             return user;
         }
@@ -275,7 +282,10 @@ namespace AlnoZa
                 {
                     deskContainer.RemoveDeskUser(user);
                 }
-                users.Remove(userId);
+                lock (users)
+                {
+                    users.Remove(userId);
+                }
             }
         }
 
