@@ -134,6 +134,7 @@ namespace AlnoZa.Tests
                     Click(Desks(tab)[2]);
                     Assert.True(Ui.Wait(() => Ui.Messages.Contains("这张桌子已经坐满了")));
                     carol.Send(new LeaveDesk { Protocol = "525", HallId = 1, DeskId = 3 });
+                    Assert.True(Ui.Wait(() => Desks(tab)[2].SeatName(2) == null));
                     bob.Send(new RequestPrepareStatus { Protocol = "527", HallId = 1, DeskId = 3, IsPrepareOK = true });
                     Assert.True(Ui.Wait(() => Desks(tab)[2].DeskInfo.GameStatu == EnumGameStatu.Game));
                     Click(Desks(tab)[2]);
