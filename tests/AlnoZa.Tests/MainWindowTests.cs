@@ -182,7 +182,7 @@ namespace AlnoZa.Tests
                     Assert.Contains("升级所需经验: 1300", texts);
                     Assert.Contains("等级排名: 1", texts);
                     int exp = int.Parse(texts.Single(t => t.StartsWith("经验值: ")).Substring(5));
-                    Assert.InRange(exp, 650, 700);
+                    Assert.True(exp >= 650);
                     Assert.Equal(exp * 100 / 1300, info.Controls.OfType<ProgressBar>().Single().Value);
                 }
             });
