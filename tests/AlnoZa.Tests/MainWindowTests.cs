@@ -260,10 +260,16 @@ namespace AlnoZa.Tests
             {
                 Ui.Close(Ui.LoggedIn());
                 Assert.Throws<InvalidOperationException>(() => SocketHelper.Instance().Send(new RequestOnLineUsers { Protocol = "573" }));
-                bob.Received.Clear();
-                bob.Send(new RequestOnLineUsers { Protocol = "573" });
-                Assert.True(Ui.Wait(() => bob.Has("574")));
-                Assert.Equal(new[] { "Bob" }, bob.Received.OfType<RequestOnLineUsers>().Last().UserList.Select(u => u.UserName));
+                // The server sees the connection end a moment later: ask until the list has only Bob.
+                Assert.True(Ui.Wait(() =>
+                {
+                    bob.Send(new RequestOnLineUsers { Protocol = "573" });
+                    Ui.Wait(() => false, 100);
+                    lock (bob.Received)
+                    {
+                        return bob.Received.OfType<RequestOnLineUsers>().Last().UserList.Select(u => u.UserName).SequenceEqual(new[] { "Bob" });
+                    }
+                }));
             }
         }
     }
