@@ -267,7 +267,8 @@ namespace AlnoZa.Tests
                     Ui.Wait(() => false, 100);
                     lock (bob.Received)
                     {
-                        return bob.Received.OfType<RequestOnLineUsers>().Last().UserList.Select(u => u.UserName).SequenceEqual(new[] { "Bob" });
+                        RequestOnLineUsers last = bob.Received.OfType<RequestOnLineUsers>().LastOrDefault();
+                        return last != null && last.UserList.Select(u => u.UserName).SequenceEqual(new[] { "Bob" });
                     }
                 }));
             }
