@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using Communication.Client;
 using ControlSetControl;
@@ -193,42 +192,24 @@ namespace AlnoZa
         }
 
         /// <summary>
-        /// Starts the emulator on a worker thread, then places its window in the game panel.
+        /// Starts the console's emulator for the game panel, then places its window in the panel.
         /// </summary>
         private void StartGame()
         {
             lblStatus.Text = "游戏开始,正在启动模拟器......";
+            lblStatus.Refresh();
             HallInfo hall = hallTab.HallInfo;
-            string user = UserSettings.Instance.UserName;
-            string width = pnlGame.Width.ToString();
-            string height = pnlGame.Height.ToString();
-            Thread starter = new Thread(() =>
+            if (StartEmulator(UserSettings.Instance.UserName, hall.ServerIP, hall.ServerPort.ToString(),
+                pnlGame.Width.ToString(), pnlGame.Height.ToString()) == 0)
             {
-                int result;
-                try
-                {
-                    result = StartEmulator(user, hall.ServerIP, hall.ServerPort.ToString(), width, height);
-                }
-                catch (Exception)
-                {
-                    result = 1;
-                }
-                BeginInvoke(new Action(() =>
-                {
-                    if (result == 0)
-                    {
-                        frmBrarobexMain.gc.rePositionGameRect(GameClass, pnlGame, GameHandle);
-                        lblStatus.Text = "游戏中";
-                    }
-                    else
-                    {
-                        lblStatus.Text = "模拟器启动失败";
-                        MessageBox.Show(this, "模拟器启动失败", Text);
-                    }
-                }));
-            });
-            starter.IsBackground = true;
-            starter.Start();
+                frmBrarobexMain.gc.rePositionGameRect(GameClass, pnlGame, GameHandle);
+                lblStatus.Text = "游戏中";
+            }
+            else
+            {
+                lblStatus.Text = "模拟器启动失败";
+                MessageBox.Show(this, "模拟器启动失败", Text);
+            }
         }
 
         private void RoomForm_FormClosing(object sender, FormClosingEventArgs e)
