@@ -56,10 +56,7 @@ namespace AlnoZa
             StartPosition = FormStartPosition.CenterScreen;
             ShowKeyPanel(CreateKeyPanel(""));
             SocketHelper.Instance().BuildText += OnBuildText;
-            if (frmBrarobexMain.gc != null)
-            {
-                frmBrarobexMain.gc.OnMessage += OnGameMessage;
-            }
+            frmBrarobexMain.gc.OnMessage += OnGameMessage;
             FormClosing += RoomForm_FormClosing;
         }
 
@@ -215,11 +212,8 @@ namespace AlnoZa
         private void RoomForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             SocketHelper.Instance().BuildText -= OnBuildText;
-            if (frmBrarobexMain.gc != null)
-            {
-                frmBrarobexMain.gc.OnMessage -= OnGameMessage;
-                frmBrarobexMain.gc.Clear(Machine);
-            }
+            frmBrarobexMain.gc.OnMessage -= OnGameMessage;
+            frmBrarobexMain.gc.Clear(Machine);
             LeaveDesk leave = new LeaveDesk();
             leave.Protocol = "525";
             leave.UserId = UserSettings.Instance.UserId;
