@@ -34,8 +34,10 @@ namespace PlatformServer
         /// Each user's collected game ids, in the order collected.
         /// </summary>
         public readonly Dictionary<int, List<int>> Favourites = new Dictionary<int, List<int>>();
-        public readonly List<GameScoreInfo> Scores = new List<GameScoreInfo>();
-        private readonly List<int> scoreUsers = new List<int>();
+        /// <summary>
+        /// Each user's scores, by user id.
+        /// </summary>
+        public readonly Dictionary<int, List<GameScoreInfo>> Scores = new Dictionary<int, List<GameScoreInfo>>();
 
         public static Data Load(string file)
         {
@@ -80,8 +82,7 @@ namespace PlatformServer
                         data.FavouritesOf(int.Parse(f[1])).Add(int.Parse(f[2]));
                         break;
                     case "score":
-                        data.scoreUsers.Add(int.Parse(f[1]));
-                        data.Scores.Add(new GameScoreInfo { GameId = int.Parse(f[2]), Score = int.Parse(f[3]) });
+                        data.ScoresOf(int.Parse(f[1])).Add(new GameScoreInfo { GameId = int.Parse(f[2]), Score = int.Parse(f[3]) });
                         break;
                 }
             }
@@ -100,7 +101,12 @@ namespace PlatformServer
 
         public List<GameScoreInfo> ScoresOf(int userId)
         {
-            return Scores.Where((s, i) => scoreUsers[i] == userId).ToList();
+            List<GameScoreInfo> list;
+            if (!Scores.TryGetValue(userId, out list))
+            {
+                list = Scores[userId] = new List<GameScoreInfo>();
+            }
+            return list;
         }
 
         /// <summary>
