@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Net;
 using System.Windows.Forms;
 using EntitySet.Client;
 
