@@ -218,15 +218,7 @@ namespace AlnoZa
                     break;
                 case "526":
                     {
-                        LeaveDesk ld = (LeaveDesk)cp;
-                        ClientUserHallInfo user = User(ld.UserId);
-                        if (user.DeskId > 0)
-                        {
-                            deskContainer.RemoveDeskUser(user);
-                        }
-                        user.DeskId = 0;
-                        user.DeskPosition = 0;
-                        user.IsPrepareOK = false;
+                        Stand(User(((LeaveDesk)cp).UserId));
                         break;
                     }
                 case "528":
@@ -278,15 +270,26 @@ namespace AlnoZa
             ClientUserHallInfo user;
             if (users.TryGetValue(userId, out user))
             {
-                if (user.DeskId > 0)
-                {
-                    deskContainer.RemoveDeskUser(user);
-                }
+                Stand(user);
                 lock (users)
                 {
                     users.Remove(userId);
                 }
             }
+        }
+
+        /// <summary>
+        /// The user leaves the desk, if seated at one.
+        /// </summary>
+        private void Stand(ClientUserHallInfo user)
+        {
+            if (user.DeskId > 0)
+            {
+                deskContainer.RemoveDeskUser(user);
+            }
+            user.DeskId = 0;
+            user.DeskPosition = 0;
+            user.IsPrepareOK = false;
         }
 
         /// <summary>
