@@ -88,9 +88,13 @@ namespace AlnoZa.Tests
             Run(main =>
             {
                 CategoryGameList library = (CategoryGameList)Ui.Get(main, "categoryGameList1");
+                TabControl tabs = (TabControl)Ui.Get(main, "tbcMain");
+                Ui.Call(main, "lklbllMyGame_Click", Ui.Get(main, "lklbllMyGame"), EventArgs.Empty);
                 ((CheckBox)Ui.Get(main, "cbxFC")).Checked = false;
                 ((CheckBox)Ui.Get(main, "cbxMD")).Checked = false;
                 Ui.Call(main, "button1_Click", Ui.Get(main, "button12"), EventArgs.Empty);
+                Assert.Equal(new[] { (TabPage)Ui.Get(main, "tpLib") }, tabs.TabPages.Cast<TabPage>());
+                Assert.Same(Ui.Get(main, "tpLib"), tabs.SelectedTab);
                 Assert.True(Ui.Wait(() => library.Controls.Count > 0));
                 Assert.Equal(new[] { "三国战纪" }, Names(library));
 

@@ -1291,7 +1291,7 @@ namespace AlnoZa
         /// </summary>
         private void showTab(tabtype tt, string title)
         {
-            foreach (TabPage tp in tbcMain.TabPages)
+            foreach (TabPage tp in new System.Collections.ArrayList(tbcMain.TabPages))
             {
                 tbcMain.TabPages.Remove(tp);
             }
