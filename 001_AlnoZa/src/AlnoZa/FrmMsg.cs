@@ -12,8 +12,7 @@ namespace AlnoZa
     {
         public FrmMsg()
         {
-            string server = UserSettings.Instance == null || string.IsNullOrEmpty(UserSettings.Instance.SeverIP)
-                ? Properties.Settings.Default.ServerIP : UserSettings.Instance.SeverIP;
+            string server = string.IsNullOrEmpty(UserSettings.Instance.SeverIP) ? Properties.Settings.Default.ServerIP : UserSettings.Instance.SeverIP;
             WebBrowser browser = new WebBrowser();
             browser.Dock = DockStyle.Fill;
             Controls.Add(browser);
