@@ -145,8 +145,9 @@ namespace AlnoZa.Tests
                 MyGameList fc = (MyGameList)Ui.Get(main, "myGameList1");
                 MyGameList sg = (MyGameList)Ui.Get(main, "myGameList2");
                 Assert.True(Ui.Wait(() => sg.Controls.Count > 0));
-                ((TextBox)Ui.Get(main, "txtSearchMyFCGame")).Text = "三国";
-                Ui.Call(main, "txtSearchMyGame_KeyDown", null, new KeyEventArgs(Keys.Return));
+                TextBox box = (TextBox)Ui.Get(main, "txtSearchMySGGame");
+                box.Text = "三国";
+                Ui.Call(main, "txtSearchMyGame_KeyDown", box, new KeyEventArgs(Keys.Return));
                 Assert.True(Ui.Wait(() => fc.Controls.Count == 0));
                 Assert.Equal(new[] { "三国战纪系列" }, Names(sg));
             });

@@ -1235,7 +1235,7 @@ namespace AlnoZa
         {
             if (e.KeyCode == Keys.Return)
             {
-                string name = txtSearchMyFCGame.Text.Trim();
+                string name = ((TextBox)sender).Text.Trim();
 
                 RequestXFavoriteGame rf = new RequestXFavoriteGame();
                 rf.Protocol = "567";
@@ -1250,7 +1250,7 @@ namespace AlnoZa
 
         private void txtSearchMyGame_Enter(object sender, EventArgs e)
         {
-            txtSearchMyFCGame.Text = "";
+            ((TextBox)sender).Text = "";
 
         }
 
