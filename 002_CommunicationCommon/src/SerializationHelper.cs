@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Communication.Common
@@ -31,6 +33,7 @@ namespace Communication.Common
             try
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new MessageBinder();
                 using (MemoryStream ms = new MemoryStream(dataByte))
                 {
                     ms.Position = 0;
@@ -42,27 +45,55 @@ namespace Communication.Common
                 return null;
             }
         }
+        /// <summary>
+        /// 收到的消息只能还原出协议与实体程序集中的类型,以及它们字段所用的基本类型和集合
+        /// </summary>
+        private sealed class MessageBinder : SerializationBinder
+        {
+            private static readonly string[] messageAssemblies = { "ProtocolBase", "ProtocolCommon", "ProtocolChat", "EntitySetCommon" };
+            private static readonly Type[] genericTypes = { typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), typeof(Nullable<>), EqualityComparer<int>.Default.GetType().GetGenericTypeDefinition() };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !Allowed(type))
+                {
+                    throw new SerializationException("不允许的类型: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool Allowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return Allowed(type.GetElementType());
+                }
+                if (type.IsGenericType)
+                {
+                    return Array.IndexOf(genericTypes, type.GetGenericTypeDefinition()) >= 0 && Array.TrueForAll(type.GetGenericArguments(), Allowed);
+                }
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                    || Array.IndexOf(messageAssemblies, type.Assembly.GetName().Name) >= 0;
+            }
+        }
         //序列化
         public static void Serialize(object data, string filePath)
         {
+            StreamWriter sw = new StreamWriter(filePath, false);//序列化到本地写场时需要权限
             try
             {
-                StreamWriter sw = new StreamWriter(filePath, false);//序列化到本地写场时需要权限
-                try
-                {
-                    MemoryStream memoryStream = new MemoryStream();
-                    BinaryFormatter formatter = new BinaryFormatter();
-                    formatter.Serialize(memoryStream, data);
-                    string Base64Database = Convert.ToBase64String(memoryStream.GetBuffer());
-                    sw.Write(Base64Database);
-                }
-                finally
-                {
-                    sw.Flush();
-                    sw.Close();
-                }
+                MemoryStream memoryStream = new MemoryStream();
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(memoryStream, data);
+                string Base64Database = Convert.ToBase64String(memoryStream.ToArray());
+                sw.Write(Base64Database);
             }
-            catch { }
+            finally
+            {
+                sw.Flush();
+                sw.Close();
+            }
         }
         //反序列化
         public static object Deserialize(string filePath)

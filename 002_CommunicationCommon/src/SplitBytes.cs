@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Communication.Common;
 
 namespace Communication.Common
@@ -26,6 +27,7 @@ namespace Communication.Common
 
         }
         //添加字节数组
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddBytes(byte[] recByte, int count)
         {
             byte[] byteTemp;
@@ -58,6 +60,7 @@ namespace Communication.Common
             receiveAllByte = byteTemp;//平移回原数组
 
         }
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddBytes(byte[] recByte, int start,int u)
         {
             byte[] byteTemp;

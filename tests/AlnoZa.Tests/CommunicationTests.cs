@@ -1,11 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Communication.Client;
 using Communication.Common;
+using EntitySet.Common;
 using Protocol.Base;
 using Protocol.Common;
 using Xunit;
@@ -88,6 +91,37 @@ namespace AlnoZa.Tests
             listener.Stop();
             Assert.False(SocketHelper.Instance().Connect("127.0.0.1", port));
             SocketHelper.Instance().Dispose();
+        }
+
+        [Fact]
+        public void ReceivedBytesBecomeOnlyProtocolMessages()
+        {
+            GameOver over = (GameOver)SerializationHelper.GetDeserializationObject(SerializationHelper.GetSerializationBytes(
+                new GameOver { Protocol = "548", ScoreList = new Dictionary<int, int> { { 7, 30 } } }));
+            Assert.Equal(30, over.ScoreList[7]);
+            ResponseFavoriteGame favourites = (ResponseFavoriteGame)SerializationHelper.GetDeserializationObject(SerializationHelper.GetSerializationBytes(
+                new ResponseFavoriteGame { GameList = new List<vFavoriteGame> { new vFavoriteGame { GameId = 3, CollectDate = DateTime.Today } } }));
+            Assert.Equal(DateTime.Today, favourites.GameList[0].CollectDate);
+
+            Assert.Null(SerializationHelper.GetDeserializationObject(SerializationHelper.GetSerializationBytes(new ArrayList { 1 })));
+        }
+
+        [Fact]
+        public void BytesAddedFromTwoThreadsAreAllKept()
+        {
+            SplitBytes split = new SplitBytes();
+            ThreadStart add = () => { for (int i = 0; i < 3000; i++) split.AddBytes(new byte[] { 1 }, 1); };
+            Thread other = new Thread(add);
+            other.Start();
+            add();
+            other.Join();
+            Assert.Equal(6000, split.ReceiveAllByte.Length);
+        }
+
+        [Fact]
+        public void SavingToAFolderThatIsNotThereFails()
+        {
+            Assert.ThrowsAny<IOException>(() => SerializationHelper.Serialize(new CommonProtocol(), Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "settings")));
         }
     }
 }

@@ -105,7 +105,14 @@ namespace AlnoZa
             settings.Password = cbxRemember.Checked ? txtPassword.Text : "";
             settings.Grade = frmUserInfo.LoadUserInfo(settings.SeverIP, settings.UserName).Grade ?? "0";
             settings.LoginStatus = true;
-            settings.Serialize();
+            try
+            {
+                settings.Serialize();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "保存设置失败: " + ex.Message, "登录");
+            }
             ConsoleOutput.ShowLogin(reply.UserId, reply.UserName);
             DialogResult = DialogResult.OK;
         }
