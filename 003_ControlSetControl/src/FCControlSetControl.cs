@@ -672,7 +672,7 @@ namespace ControlSetControl
                 switch(i)
                 {
                     case 1: //左
-                        p1left.keyName=i.ToString()+paStr2[0].Trim();
+                        p1left.keyName=paStr2[0].Trim();
                         p1left.keyCode=paStr2[1].Trim();
                         txtLeft.Text=paStr2[1].Trim();
                         p1left.number=paStr2[2].Trim();

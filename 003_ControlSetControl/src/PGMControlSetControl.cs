@@ -685,9 +685,8 @@ public class PGMControlSetControl : ControlSetControl
             string[] strArray = str.Split(separator);
             foreach (string text in strArray)
             {
-                // Leading, trailing or doubled '#' give empty entries, which are skipped.
-                // Whitespace-only entries are not skipped and still reach the field indexing.
-                if (text != "")
+                // Leading, trailing or doubled '#' give empty or whitespace-only entries, which are skipped.
+                if (text.Trim() != "")
                 {
                     separator = new char[] { '&' };
                     string[] strArray2 = text.Split(separator);

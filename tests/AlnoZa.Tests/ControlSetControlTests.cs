@@ -22,6 +22,7 @@ namespace AlnoZa.Tests
             FCControlSetControl panel = new FCControlSetControl();
             panel.Parser("##Left&37&0#Up&38&1#Right&39&2");
             Assert.Equal("37", panel.P1left.keyCode);
+            Assert.Equal("Left", panel.P1left.keyName);
             Assert.Equal("1", panel.P1up.number);
             Assert.Equal("39", panel.P1right.keyCode);
             Assert.Null(panel.P1down.keyCode);
