@@ -57,6 +57,7 @@ namespace Desk.Interface
         public BaseDesk()
         {
             InitializeComponent();
+            userHallList = new List<ClientUserHallInfo>();
         }
 
         /// <summary>
@@ -77,11 +78,10 @@ namespace Desk.Interface
         public void AddDeskUser(ClientUserHallInfo user)
         {
             userHallList.Add(user);
-            // Invoke needs the control's window handle, so this waits until the handle exists
-            // before passing the call to the UI thread.
-            while (!IsHandleCreated) { }
+            // Invoke needs a window handle on this control or a parent; until one exists there is
+            // no UI thread to pass the call to, so it runs on the caller's thread.
             System.Action<ClientUserHallInfo> a = BindingControlsForAddUser;
-            this.Invoke(a, user);           
+            if (InvokeRequired) this.Invoke(a, user); else a(user);
         }
               
         /// <summary>

@@ -200,5 +200,14 @@ namespace AlnoZa.Tests
                 Communication.Client.SocketHelper.Instance().Send(new RequestXFavoriteGame { Protocol = "567", ActionType = ActionFavorite.add, UserID = "1", GameID = "2" });
             });
         }
+
+        [Fact]
+        public void ADeskWithoutAWindowYetTakesItsUsers()
+        {
+            BaseDesk desk = new BaseDesk();
+            System.Threading.Tasks.Task add = System.Threading.Tasks.Task.Run(() => desk.AddDeskUser(new ClientUserHallInfo { UserName = "bob", DeskPosition = 2 }));
+            Assert.True(add.Wait(5000));
+            Assert.Equal("bob", desk.SeatName(2));
+        }
     }
 }
