@@ -218,7 +218,7 @@ namespace GameCommu
         {
             exeName = "MDCOMM.BAT";
             strProcessName = "MDCOMM.BAT";
-            bSGKaileraLogon = false;
+            bMDKaileraLogon = false;
 
             this.Class = "MDCOMM";
             closeProccess(exeName);
@@ -347,7 +347,7 @@ namespace GameCommu
                                         (fromProcessName.ToLower().StartsWith("fccomm") && strName == "AlnoZa.FrmFCRoom")
                                         || (fromProcessName.ToLower().StartsWith("sgcomm") && strName == "AlnoZa.FrmSGRoom")
                                         || (fromProcessName.ToLower().StartsWith("mdcomm") && strName == "AlnoZa.FrmMDRoom")
-                                        || (!fromProcessName.ToLower().StartsWith("fccomm") && !fromProcessName.StartsWith("sgcomm") && !fromProcessName.StartsWith("mdcomm"))
+                                        || (!fromProcessName.ToLower().StartsWith("fccomm") && !fromProcessName.ToLower().StartsWith("sgcomm") && !fromProcessName.ToLower().StartsWith("mdcomm"))
                                         )
                                     {
                                         // Call the event handler to handle the event
@@ -385,8 +385,8 @@ namespace GameCommu
                     cds.dwData = (IntPtr)type;
                     cds.lpData = data; ;
                     // The +1 counts the terminating null, so "abc" gives 4. The count is in
-                    // characters, not bytes.
-                    cds.cbData = data.Length + 1;
+                    // ANSI bytes, as lpData is sent.
+                    cds.cbData = System.Text.Encoding.Default.GetBytes(data).Length + 1;
 
                     // A sent WM_COPYDATA waits until the target has processed it, so an
                     // unresponsive window holds this thread.
@@ -604,8 +604,7 @@ namespace GameCommu
             }
         }
         /// <summary>
-        /// Sends to the emulator of the current Class. cbData counts characters plus the null, not
-        /// ANSI bytes.
+        /// Sends to the emulator of the current Class. cbData counts the ANSI bytes plus the null.
         /// </summary>
         public void ExeInstruction2(int type, string data)
         {
@@ -618,7 +617,7 @@ namespace GameCommu
                     IPCTool.COPYDATASTRUCT cds;
                     cds.dwData = (IntPtr)type;
                     cds.lpData = data;
-                    cds.cbData = data.Length + 1;
+                    cds.cbData = System.Text.Encoding.Default.GetBytes(data).Length + 1;
                     IPCTool.SendMessage(handle, WM_COPYDATA, 0, ref cds);
 
                 }
@@ -689,7 +688,7 @@ namespace GameCommu
                     IPCTool.SendMessage((IntPtr)hPMDKailera, 0x0010, 0, "");
             
                 hNst = 0;
-                hPFBA = hPFCKailera = hPSGKailera = 0;
+                hPFBA = hPFCKailera = hPSGKailera = hPMD = hPMDKailera = 0;
             }
             catch (Exception ex)
             {
@@ -962,9 +961,9 @@ namespace GameCommu
         }
 
         /// <summary>
-        /// Kills the first process whose name matches, ignoring case. The handles of the current
-        /// Class are cleared even when nothing matched or the kill failed, so Class must be set
-        /// before the call.
+        /// Kills the first process whose name matches the file name without its extension, ignoring
+        /// case. The handles of the current Class are cleared even when nothing matched or the kill
+        /// failed, so Class must be set before the call.
         /// </summary>
         public bool closeProccess(string exeName)
         {
@@ -975,7 +974,7 @@ namespace GameCommu
 
                 foreach (Process p in ProcArray)
                 {
-                    if (p.ProcessName.ToUpper() == exeName.ToUpper())
+                    if (p.ProcessName.ToUpper() == System.IO.Path.GetFileNameWithoutExtension(exeName).ToUpper())
                     {
                         IsOk = true;
                         p.CloseMainWindow();
@@ -1063,8 +1062,8 @@ namespace GameCommu
             {
                 if (process != null)
                 {
-                    process.Close();
                     process.Kill();
+                    process.Close();
                     process.Dispose();
                     Thread.Sleep(1000);
                 }

@@ -128,5 +128,18 @@ namespace AlnoZa.Tests
                 record.Close();
             });
         }
+
+        [Fact]
+        public void ClosingAnEmulatorFindsItsProcessByTheBatchFileName()
+        {
+            string program = Path.Combine(Path.GetTempPath(), "mdcomm");
+            File.Copy("/bin/sleep", program, true);
+            using (System.Diagnostics.Process emulator = System.Diagnostics.Process.Start(program, "60"))
+            using (GameCommu.GameCommu gc = new GameCommu.GameCommu())
+            {
+                Assert.True(gc.closeProccess("MDCOMM.BAT"));
+                Assert.True(emulator.WaitForExit(5000));
+            }
+        }
     }
 }
