@@ -94,7 +94,7 @@ namespace GameListLib
             set { gameType = value; }
         }
 
-        protected string gameCategory;
+        protected string gameCategory = "";
         public string GameCategory
         {
             get { return gameCategory; }

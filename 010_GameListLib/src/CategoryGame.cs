@@ -46,11 +46,14 @@ namespace GameListLib
 
         public override void UpdateValiad()
         {
+            // The base constructor calls this before InitializeComponent has made the controls.
+            if (picGame == null)
+                return;
+            // The image reads its stream for as long as it lives, so the stream stays open.
             Stream s = WebImage.getUrlImageStream(gameIconPath);
             if (s != null)
             {
                 picGame.Image = Image.FromStream(s);
-                s.Close();
             }
             lblGameName.Text = gameName;
             lblType.Text = gameType;
@@ -107,8 +110,15 @@ namespace GameListLib
                 string sip = EntitySet.Client.UserSettings.Instance.SeverIP;
                 string url = "http://" + sip + "/CommWebservice/Service.asmx";
                 s = WebServiceHelper.CreateMyService(url);
-                string result=s.DelOnlinGame(GameID + "|" + GameName + "|" + gameType);
-                s.Dispose();
+                string result;
+                try
+                {
+                    result=s.DelOnlinGame(GameID + "|" + GameName + "|" + gameType);
+                }
+                finally
+                {
+                    s.Dispose();
+                }
                 MessageBox.Show(result.Split('|')[1]);
             }
         }

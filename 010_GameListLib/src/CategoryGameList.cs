@@ -75,7 +75,12 @@ namespace GameListLib
 
         public void RemoveAll()
         {
+            Control[] games = this.Controls.Cast<Control>().ToArray();
             this.Controls.Clear();
+            foreach (Control game in games)
+            {
+                game.Dispose();
+            }
         }
 
         public void AddGameInfo(string strGameName, int? popCount, string strType, string strCatelog, string image1, string image2, string romname, string romsize, string gameResServerIp, string romsavePath,int gameid,string favoriteCount)

@@ -44,13 +44,18 @@ namespace GameListLib
         {
             
             Stream s = WebImage.getUrlImageStream(gameIconPath);
-            if (s != null)
+            // The controls are set on the thread that owns them; until the tile has a window
+            // there is none to pass to. The image reads its stream for as long as it lives.
+            MethodInvoker show = delegate
             {
-                picGame.Image = Image.FromStream(s);
-                s.Close();
-            }
-            lblGamers.Text = gamerCount.ToString();
-            lblGameName.Text = gameName;
+                if (s != null)
+                {
+                    picGame.Image = Image.FromStream(s);
+                }
+                lblGamers.Text = gamerCount.ToString();
+                lblGameName.Text = gameName;
+            };
+            if (InvokeRequired) Invoke(show); else show();
 
 
 
@@ -60,7 +65,9 @@ namespace GameListLib
         public bool IsRomOk { get; set; }
         public override void UpdateValiad()
         {
-
+            // The base constructor calls this before InitializeComponent has made the controls.
+            if (picGame == null)
+                return;
             StartSomeWorkFromUIThread();
             
         }

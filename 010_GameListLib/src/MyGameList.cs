@@ -29,11 +29,16 @@ namespace GameListLib
             SetStyle(ControlStyles.DoubleBuffer, true);
         }
         #region AddMyGame method
+        /// <summary>
+        /// Counts every tile ever added, so no two tiles share a name.
+        /// </summary>
+        private int addedCount;
+
         public void AddMyGame(string strGameName, int players, string imagePath, bool bRomOk, int gameid)
         {
             int count = Controls.Count;
             MyGame game = new MyGame();
-            game.Name = "Game" + count.ToString();
+            game.Name = "Game" + (++addedCount).ToString();
             game.GameName = strGameName;
             game.GamerCount = players;
             game.GameIconPath = imagePath;
@@ -78,12 +83,22 @@ namespace GameListLib
         #region RemoveAll method
         public void RemoveAll()
         {
+            Control[] games = Controls.Cast<Control>().ToArray();
             Controls.Clear();
+            foreach (Control game in games)
+            {
+                game.Dispose();
+            }
         }
 
         public void RemovAt(string name)
         {
             Controls.RemoveByKey(name);
+            // The later tiles move up a slot, so the slots stay the tiles' indexes in Controls.
+            for (int i = 0; i < Controls.Count; i++)
+            {
+                Controls[i].Location = new Point(i % columnCount * GAME_WIDTH, i / columnCount * GAME_HEIGHT);
+            }
         }
         #endregion
 
@@ -93,10 +108,6 @@ namespace GameListLib
         {
             base.OnResize(e);
             Invalidate();
-            // With no tiles columnCount is left as it was, so the next tile added is placed using
-            // the old column count.
-            if (Controls.Count < 1)
-                return;
             int count;
             // Each tile is 70 pixels wide, so a 215-pixel width gives 3 columns; anything narrower
             // than one tile still gets 1 column.
@@ -111,8 +122,7 @@ namespace GameListLib
             {
                 int column = i % columnCount;
                 // Tiles are repositioned by their index in Controls, so the grid follows insertion
-                // order; a tile removed by RemovAt leaves the later ones in place until the column
-                // count next changes.
+                // order.
                 int row = i / columnCount;
                 ((MyGame)Controls[i]).Location = new Point(column * GAME_WIDTH, row * GAME_HEIGHT);
             }
@@ -125,10 +135,7 @@ namespace GameListLib
         {
             int count = Controls.Count;
             MyGame game = new MyGame();
-            // This name is count + 1, while AddMyGame uses count, so the two add methods give
-            // different names to the tile in the same slot, and RemovAt must be passed the name
-            // that was actually used.
-            game.Name="Game"+(count+1).ToString();
+            game.Name="Game"+(++addedCount).ToString();
             game.GameRomSavePath = romsavePath;
             game.GameResServerIP = gameResServerIp;
             game.GameName = strGameName;           

@@ -138,6 +138,28 @@ namespace AlnoZa.Tests
         }
 
         [Fact]
+        public void GameTilesKeepDistinctNamesAndSlotsAndShowTheirDetails()
+        {
+            using (MyGameList list = new MyGameList())
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    list.AddGameInfo("g" + i, 0, "", "fcroms", "", "", "", "", "", "", i);
+                    if (i == 2)
+                    {
+                        list.RemovAt(list.Controls[1].Name);
+                    }
+                }
+                Assert.Equal(3, list.Controls.Cast<Control>().Select(c => c.Name).Distinct().Count());
+                Assert.Equal(3, list.Controls.Cast<Control>().Select(c => c.Location).Distinct().Count());
+            }
+            using (CategoryGame game = new CategoryGame("", 0, "坦克大战", 1))
+            {
+                Assert.Equal("坦克大战", ((Label)Ui.Get(game, "lblGameName")).Text);
+            }
+        }
+
+        [Fact]
         public void SearchingFavouritesKeepsTheMatches()
         {
             Run(main =>
