@@ -209,5 +209,15 @@ namespace AlnoZa.Tests
             Assert.True(add.Wait(5000));
             Assert.Equal("bob", desk.SeatName(2));
         }
+
+        [Fact]
+        public void AHallHasTheDesksItIsConfiguredWith()
+        {
+            using (DeskContainer desks = new DeskContainer())
+            {
+                desks.Initialize(new HallInfo { HallDll = "DeskInterface.dll", MaxDeskCount = 8 });
+                Assert.Equal(8, desks.Controls.OfType<BaseDesk>().Count());
+            }
+        }
     }
 }

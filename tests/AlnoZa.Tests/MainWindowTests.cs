@@ -134,6 +134,11 @@ namespace AlnoZa.Tests
                 tile.ContextMenuStrip.Items[0].PerformClick();
                 Assert.True(Ui.Wait(() => !Names(fc).Contains("坦克大战系列")));
                 Assert.Contains("魂斗罗系列", Names(fc));
+
+                // The rom is there now, so a second click downloads and collects nothing.
+                Ui.Call(main, "categoryGameList1_UserControlClicked", tank, EventArgs.Empty);
+                Assert.Contains("'我拥有的游戏'中已经存在此游戏不需要下载!!", Ui.Messages);
+                Assert.False(Ui.Wait(() => Names(fc).Contains("坦克大战系列"), 3000));
             });
         }
 
@@ -232,6 +237,14 @@ namespace AlnoZa.Tests
                     Assert.Equal("120", users.Items["2"].SubItems[7].Text);
                     Assert.Equal("30", users.Items["2"].SubItems[12].Text);
                     Assert.Equal("显示在线玩家(2)", ((LinkLabel)Ui.Get(main, "lkShowOnlineUser")).Text);
+
+                    // Closing by the user only minimizes it; an exit closes it.
+                    FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Ui.Call(online, "frmOnlineUsers_FormClosing", null, closing);
+                    Assert.True(closing.Cancel);
+                    closing = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                    Ui.Call(online, "frmOnlineUsers_FormClosing", null, closing);
+                    Assert.False(closing.Cancel);
                 }
             });
         }

@@ -125,6 +125,7 @@ namespace AlnoZa.Tests
                     movies.LoadMovies();
                     Assert.Contains(Ui.Find<ListView>(movies).Items.Cast<ListViewItem>(), i => i.Text == movie);
                 }
+                Ui.Call(record, "buttonPlay_Click", null, EventArgs.Empty);
                 record.Close();
             });
         }

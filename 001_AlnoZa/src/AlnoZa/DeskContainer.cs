@@ -69,7 +69,6 @@ namespace AlnoZa
             Type deskAddInType = GetDeskAddInType(hallInfo.HallDll);
             DeskInfo di = null;
             BaseDesk pd1 = null;
-            hallInfo.MaxDeskCount = 6;
 
             for (int k = 0; k < hallInfo.MaxDeskCount; k++)
             {
@@ -176,8 +175,9 @@ namespace AlnoZa
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             // Resizes before Initialize are ignored. Layout then reruns only when the whole-desk
-            // column count changes, and both early returns skip base.OnResize.
+            // column count changes.
             if (this.hallInfo == null)
                 return;
             int my_columnCount = this.Width / DESK_WIDTH;
@@ -210,7 +210,6 @@ namespace AlnoZa
                 }
             }
 
-            base.OnResize(e);
             this.Invalidate();
         }
 

@@ -401,7 +401,8 @@ namespace AlnoZa
                         {
                             lock (hallCountTable)
                             {
-                                hallInfo.CurrentPeopleCount = hallCountTable.FindLast(x => x.HallId == hallInfo.HallId).CurrentCount;
+                                var hallCount = hallCountTable.FindLast(x => x.HallId == hallInfo.HallId);
+                                hallInfo.CurrentPeopleCount = hallCount == null ? 0 : hallCount.CurrentCount;
                             }
                             leaf.Text = hallInfo.HallName + "(" + hallInfo.CurrentPeopleCount.ToString() + "/" + hallInfo.MaxPeopleCount.ToString() + ")";
                         }

@@ -476,11 +476,11 @@ namespace AlnoZa
                 lblVersion.Text = "官网 www.gameportal.example 版本号:" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 categoryGameList1.UserControlClicked += new CategoryGameList.ClickHandle(categoryGameList1_UserControlClicked);
 
-                string ip = UserSettings.Instance.SeverIP;
 
 
                 if (UserSettings.Instance != null && UserSettings.Instance.LoginStatus)
                 {
+                    string ip = UserSettings.Instance.SeverIP;
                     UserSettings.Instance.GameStatu = EnumGameStatu.Hall;
                     // These static bases must be set before any list reply arrives, because
                     // ShowGameList and ShowFavoriteList prefix image names with gameImagePath. The
@@ -500,8 +500,8 @@ namespace AlnoZa
                     Stream stream1 = WebImage.getUrlImageStream(imagepath);
                     if (stream1 != null)
                     {
+                        // The image reads its stream for as long as it lives, so the stream stays open.
                         picPhoto.Image = Image.FromStream(stream1);
-                        stream1.Close();
                     }
 
 
@@ -622,6 +622,7 @@ namespace AlnoZa
             RequestFavoriteList();
             if (!TryDownLoadGame(sender))
             {
+                return;
             }
 
             #region
@@ -1005,7 +1006,6 @@ namespace AlnoZa
             if (stream1 != null)
             {
                 picPhoto.Image = Image.FromStream(stream1);
-                stream1.Close();
             }
 
         }

@@ -272,10 +272,13 @@ namespace AlnoZa
 
         private void frmOnlineUsers_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form is minimized instead. It stays alive with its
-            // socket handler and timer still attached.
-            e.Cancel = true;
-            this.WindowState = FormWindowState.Minimized;
+            // Closing by the user is cancelled and the form is minimized instead. It stays alive
+            // with its socket handler and timer still attached. An exit or shutdown closes it.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.WindowState = FormWindowState.Minimized;
+            }
 
         }
 

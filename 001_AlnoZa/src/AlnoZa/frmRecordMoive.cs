@@ -125,7 +125,7 @@ namespace AlnoZa
             ControlPaint.DrawReversibleFrame(rect, color, FrameStyle.Thick);
            
             lastrect = rect;
-
+            ReleaseDC(IntPtr.Zero, dc);
         }
 
         private void FormMain_Load(object sender, EventArgs e)
@@ -239,11 +239,12 @@ namespace AlnoZa
                 this.movieDescript = txtDescript.Text.Trim();
                 // Fields are joined with underscores in a fixed order. Author "a", game "g",
                 // players "2", title "t" and machine "m" give "a_g_2_0_t_m". An underscore inside
-                // the title blurs the field boundaries.
+                // the title blurs the field boundaries; path separators in it become '-', so the
+                // file stays in the movies folder.
                 this.movieFilename = this.movieAuthor
                                    + "_" + this.movieGamename
                                    + "_" + this.moviePlayers
-                                   + "_0_" + this.movieTitle
+                                   + "_0_" + this.movieTitle.Replace('\\', '-').Replace('/', '-')
                                    + "_" + this.movieGameMachine ;
 
                // Recordings go under <startup folder>\movies\<game machine>, and the folder is
@@ -306,7 +307,8 @@ namespace AlnoZa
                 
 
                 FileInfo fi = new FileInfo(movieFullFilename);
-                long l1 = fi.Length;
+                // With only live streaming checked no local file is written.
+                long l1 = fi.Exists ? fi.Length : 0;
 
                 
                 // The final ".wmv" name is built here, e.g. "a_g_2_0_t_m_00_.wmv". The stop
@@ -523,7 +525,15 @@ namespace AlnoZa
 
         private void buttonPlay_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(tbFileSave.Text);
+            // Without a file chosen by browsing, the last recording is played.
+            try
+            {
+                System.Diagnostics.Process.Start(tbFileSave.Text == "" ? movieFullFilename : tbFileSave.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void rbScreen_CheckedChanged(object sender, EventArgs e)
@@ -552,18 +562,20 @@ namespace AlnoZa
         {
             if (bMouseCaptured)
             {
+                System.Drawing.Rectangle picked = lastrect;
+                // Checking rbWindow may fire rbWindow_CheckedChanged, which swaps the frame for the
+                // game window's and fills the fields with its rectangle. Whichever frame is left is
+                // erased, and the picked rectangle is written after it so the pick wins.
+                rbWindow.Checked = true;
                 ControlPaint.DrawReversibleFrame(lastrect, Color.Red, FrameStyle.Thick);
+                lastrect = System.Drawing.Rectangle.Empty;
                 ReleaseCapture();
                 this.Cursor = Cursors.Default;
                 bMouseCaptured = false;
-                // Checking rbWindow may fire rbWindow_CheckedChanged, which fills the fields with
-                // the game window's rectangle. The picked rectangle is written after it so the
-                // pick wins.
-                rbWindow.Checked = true;
-                tbX.Text = Convert.ToString(lastrect.X);
-                tbY.Text = Convert.ToString(lastrect.Y);
-                tbL.Text = Convert.ToString(lastrect.Height);
-                tbW.Text = Convert.ToString(lastrect.Width);
+                tbX.Text = Convert.ToString(picked.X);
+                tbY.Text = Convert.ToString(picked.Y);
+                tbL.Text = Convert.ToString(picked.Height);
+                tbW.Text = Convert.ToString(picked.Width);
             }
         }
 
@@ -609,6 +621,8 @@ namespace AlnoZa
         private static extern IntPtr WindowFromPoint(IntPtr xPoint, IntPtr yPoint);
         [DllImport("user32.dll")]
         static extern IntPtr GetDC(IntPtr hWnd);
+        [DllImport("user32.dll")]
+        static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
         [DllImport("user32.dll")]
         private static extern IntPtr GetWindowRect(IntPtr hwnd, ref RECT rc);
         [DllImport("user32.dll")]

@@ -98,8 +98,8 @@ namespace frmBrarobexClient
                 System.IO.Stream stream = WebImage.getUrlImageStream(playerImage);
                 if (stream != null)
                 {
+                    // The image reads its stream for as long as it lives, so the stream stays open.
                     Image myImage = Image.FromStream(stream);
-                    stream.Close();
                     this.toolStripImage.Image = myImage;
                 }
                 this.RequestGameScoreList();
@@ -324,10 +324,9 @@ namespace frmBrarobexClient
                         HallInfo hallInfo = (HallInfo)child.Tag;
                         lock (hallCountTable)
                         {
-                            // A hall missing from hallCountTable makes FindLast return null. The
-                            // exception then ends the whole loop, and later nodes keep their old
-                            // counts.
-                            hallInfo.CurrentPeopleCount = hallCountTable.FindLast(x=>x.HallId == hallInfo.HallId).CurrentCount;
+                            // A hall missing from hallCountTable has nobody in it.
+                            HallCountInfo hallCount = hallCountTable.FindLast(x=>x.HallId == hallInfo.HallId);
+                            hallInfo.CurrentPeopleCount = hallCount == null ? 0 : hallCount.CurrentCount;
                         }
                         child.Text = hallInfo.HallName + "(" + hallInfo.CurrentPeopleCount + "/" + hallInfo.MaxPeopleCount + ")";
                     }
