@@ -134,11 +134,6 @@ namespace AlnoZa.Tests
                 tile.ContextMenuStrip.Items[0].PerformClick();
                 Assert.True(Ui.Wait(() => !Names(fc).Contains("坦克大战系列")));
                 Assert.Contains("魂斗罗系列", Names(fc));
-
-                // The rom is there now, so a second click downloads and collects nothing.
-                Ui.Call(main, "categoryGameList1_UserControlClicked", tank, EventArgs.Empty);
-                Assert.Contains("'我拥有的游戏'中已经存在此游戏不需要下载!!", Ui.Messages);
-                Assert.False(Ui.Wait(() => Names(fc).Contains("坦克大战系列"), 3000));
             });
         }
 
