@@ -3,7 +3,7 @@ using System;
 namespace GameCommu
 {
 	/// <summary>
-	/// DataEventArgs 的摘要清说明。
+	/// DataEventArgs 的摘要说明。
 	/// </summary>
 	public class DataEventArgs : System.EventArgs
 	{

@@ -38,7 +38,7 @@ namespace GameCommu
         public Process process;
         public Thread _NetVsWaitThread;
         /// <summary>
-        /// exeName, strProcessName and Class describe the console last started; ValiadWindow with
+        /// exeName, strProcessName and Class describe the console last started; ValidateWindow with
         /// autoCreate starts whatever these name.
         /// </summary>
         public string exeName="";
@@ -139,7 +139,7 @@ namespace GameCommu
         /// while waiting.
         /// </summary>
         public int rebootFC(string username, string ip, string port, string w, string h) { 
-            // These fields must be set before closeProccess and ValiadWindow, which read them to
+            // These fields must be set before closeProcess and ValidateWindow, which read them to
             // choose the handles to clear and the program to start.
             exeName = "FCCOMM.BAT";
             strProcessName = "FCCOMM.BAT";
@@ -149,14 +149,14 @@ namespace GameCommu
 
             // Also zeroes hNst and hPFCKailera because Class is already FCCOMM, so the next check
             // always starts a new process.
-            closeProccess(exeName);
+            closeProcess(exeName);
             //等待关闭结束
-            ValiadWindow(hNst, true);//开启
+            ValidateWindow(hNst, true);//开启
 
             // Polls every 100 ms and gives up after 101 failed checks, roughly 10 s. This comes on
             // top of the wait of up to 15 s inside startMainView.
             int delay = 0;
-            while (!ValiadWindow(hNst, false))//是否有效
+            while (!ValidateWindow(hNst, false))//是否有效
             {
 
                 Thread.Sleep(100);
@@ -175,7 +175,7 @@ namespace GameCommu
             // carries the login line from a background thread: user name plus "fc", a fixed tag,
             // ip, port, width, height and this handle twice, joined by '|'. Only text before the
             // first '&' arrives, since the background path splits on '&'.
-            ExeInstructionAsyn(hNst, 0, username + "fc|90ystk|" + ip + "|" + port.ToString() + "|" + w.ToString() + "|" + h.ToString() + "|" + this.Handle.ToInt32() + "|" + this.Handle.ToInt32());
+            ExeInstructionAsync(hNst, 0, username + "fc|90ystk|" + ip + "|" + port + "|" + w + "|" + h + "|" + this.Handle.ToInt32() + "|" + this.Handle.ToInt32());
             return 0;
         }
 
@@ -188,12 +188,12 @@ namespace GameCommu
             bSGKaileraLogon = false;
 
             this.Class = "SGCOMM";
-            closeProccess(exeName);
+            closeProcess(exeName);
             //等待关闭结束
-            ValiadWindow(hPFBA, true);//开启
+            ValidateWindow(hPFBA, true);//开启
 
             int delay = 0;
-            while (!ValiadWindow(hPFBA, false))//是否有效
+            while (!ValidateWindow(hPFBA, false))//是否有效
             {
 
                 Thread.Sleep(100);
@@ -207,7 +207,7 @@ namespace GameCommu
             //清空原有进程Handle
              ExeInstruction(hPFBA, 9999, this.Handle.ToInt32().ToString());
             // Same field layout as the FC login line, with "sg" appended to the user name.
-            ExeInstructionAsyn(hPFBA, 0, username + "sg|pgm|" + ip + "|" + port.ToString() + "|" + w.ToString() + "|" + h.ToString() + "|"  + this.Handle.ToInt32() + "|" + this.Handle.ToInt32());
+            ExeInstructionAsync(hPFBA, 0, username + "sg|pgm|" + ip + "|" + port + "|" + w + "|" + h + "|"  + this.Handle.ToInt32() + "|" + this.Handle.ToInt32());
             return 0;
         }
 
@@ -221,12 +221,12 @@ namespace GameCommu
             bMDKaileraLogon = false;
 
             this.Class = "MDCOMM";
-            closeProccess(exeName);
+            closeProcess(exeName);
             //等待关闭结束
-            ValiadWindow(hPMD, true);//开启
+            ValidateWindow(hPMD, true);//开启
 
             int delay = 0;
-            while (!ValiadWindow(hPMD, false))//是否有效
+            while (!ValidateWindow(hPMD, false))//是否有效
             {
 
                 Thread.Sleep(100);
@@ -240,14 +240,14 @@ namespace GameCommu
             //清空原有进程Handle
             ExeInstruction(hPMD, 9999, this.Handle.ToInt32().ToString());
             // Same field layout, with "md" appended to the user name.
-            ExeInstructionAsyn(hPMD, 0, username + "md|pgm|" + ip + "|" + port.ToString() + "|" + w.ToString() + "|" + h.ToString() + "|" + this.Handle.ToInt32() + "|" + this.Handle.ToInt32());
+            ExeInstructionAsync(hPMD, 0, username + "md|pgm|" + ip + "|" + port + "|" + w + "|" + h + "|" + this.Handle.ToInt32() + "|" + this.Handle.ToInt32());
             return 0;
         }
         public void SetForegroundWindowAppWind(int handle)
         {
             try
             {
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.SetForegroundWindow((IntPtr)handle);
                 }
@@ -274,37 +274,35 @@ namespace GameCommu
 
                 if (message == WM_COPYDATA)
                 {
-                    COPYDATASTRUCT dStruct = new COPYDATASTRUCT();
-                    Type dataType = dStruct.GetType();
                     // Copies the struct from the pointer in lParam; the text is read up to its
                     // first null, so cbData is not consulted.
-                    dStruct = (COPYDATASTRUCT)(m.GetLParam(dataType)); //cds received in the other windowsform
+                    COPYDATASTRUCT dStruct = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT)); //cds received in the other windowsform
                     textBox1.Text = dStruct.lpData;
                     // Payload layout is type|data|...|sender, where the last field names the
                     // sending process. A payload without '|' throws at aryD[1] and is dropped by
                     // the empty catch, as is any other error here.
                     string[] aryD = dStruct.lpData.Split('|');
                     string type = aryD[0].ToLower();
-                    string data = aryD[1].ToString();
+                    string data = aryD[1];
                     string fromProcessName = aryD[aryD.Length - 1];
                      
                         // Compared without lowering, unlike the other types. aryD[1] is the client
                         // window handle in decimal and aryD[2] the console prefix; a non-numeric
                         // handle throws and is dropped.
-                        if (aryD[0].ToString() == "ajykailerhandle")
+                        if (aryD[0] == "ajykailerhandle")
                         {
 
                             if (aryD[2].ToLower().Trim().StartsWith("fccomm"))
                             {
-                                hPFCKailera = Convert.ToInt32(aryD[1].ToString());
+                                hPFCKailera = Convert.ToInt32(aryD[1]);
                             }
                             else if (aryD[2].ToLower().Trim().StartsWith("sgcomm"))
                             {
-                                hPSGKailera = Convert.ToInt32(aryD[1].ToString());
+                                hPSGKailera = Convert.ToInt32(aryD[1]);
                             }
                             else if (aryD[2].ToLower().Trim().StartsWith("mdcomm"))
                             {
-                                hPMDKailera = Convert.ToInt32(aryD[1].ToString());
+                                hPMDKailera = Convert.ToInt32(aryD[1]);
                             }
 
                         }
@@ -379,11 +377,11 @@ namespace GameCommu
             try
             {
                 // An invalid handle sends nothing.
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.COPYDATASTRUCT cds;
                     cds.dwData = (IntPtr)type;
-                    cds.lpData = data; ;
+                    cds.lpData = data;
                     // The +1 counts the terminating null, so "abc" gives 4. The count is in
                     // ANSI bytes, as lpData is sent.
                     cds.cbData = System.Text.Encoding.Default.GetBytes(data).Length + 1;
@@ -411,7 +409,7 @@ namespace GameCommu
             try
             {
                  
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.COPYDATASTRUCT cds;
                     cds.dwData = (IntPtr)type;
@@ -438,7 +436,7 @@ namespace GameCommu
         {
             try
             {
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.SetForegroundWindow((IntPtr)handle);
                 }
@@ -457,21 +455,19 @@ namespace GameCommu
         /// <param name="handle">窗口提柄</param>
         /// <param name="type">请求类型</param>
         /// <param name="data">发送的数据</param>
-        public void ExeInstructionAsyn(int handle, int type, string data)
+        public void ExeInstructionAsync(int handle, int type, string data)
         {
             try
             {
 
                 // Packs the arguments into one "handle&type&data" string, because a
                 // ParameterizedThreadStart takes a single object.
-                ParameterizedThreadStart ParStart = new ParameterizedThreadStart(ExeInstructionAsyn);
+                ParameterizedThreadStart ParStart = new ParameterizedThreadStart(ExeInstructionAsync);
                 Thread myThread = new Thread(ParStart);
                 // A background thread keeps a waiting send from freezing the UI and does not keep
                 // the process alive.
                 myThread.IsBackground = true;
-                object obj = new object();
-                obj = handle.ToString() + "&" + type.ToString() + "&" + data;
-                myThread.Start(obj);
+                myThread.Start(handle + "&" + type + "&" + data);
             
             }
             catch (Exception ex)
@@ -481,7 +477,7 @@ namespace GameCommu
             }
         }
 
-        private void ExeInstructionAsyn(object ob)
+        private void ExeInstructionAsync(object ob)
         {
             try
             {
@@ -489,12 +485,11 @@ namespace GameCommu
                 string strP = ob.ToString();
                 // aryP[2] is the data only up to its first '&'; anything after that is not sent.
                 string[] aryP = strP.Split('&');
-                int handle = 0;
-                handle = Convert.ToInt32(aryP[0]);
-                if (ValiadWindow(handle, false))
+                int handle = Convert.ToInt32(aryP[0]);
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.COPYDATASTRUCT cds;
-                    cds.dwData = (IntPtr)Convert.ToInt32(aryP[1].ToString());
+                    cds.dwData = (IntPtr)Convert.ToInt32(aryP[1]);
                     cds.lpData = aryP[2];
                     // Counts bytes in the system ANSI code page plus the null, so double-byte
                     // characters count twice.
@@ -520,18 +515,16 @@ namespace GameCommu
         /// <param name="handle">窗口提柄</param>
         /// <param name="type">请求类型</param>
         /// <param name="data">发送的数据</param>
-        public void ExeInstruction2Asyn(int handle, int type, string data)
+        public void ExeInstruction2Async(int handle, int type, string data)
         {
             try
             {
 
-                // Same packing as ExeInstructionAsyn, run by ExeInstruction2(object).
+                // Same packing as ExeInstructionAsync, run by ExeInstruction2(object).
                 ParameterizedThreadStart ParStart = new ParameterizedThreadStart(ExeInstruction2);
                 Thread myThread = new Thread(ParStart);
                 myThread.IsBackground = true;
-                object obj = new object();
-                obj = handle.ToString() + "&" + type.ToString() + "&" + data;
-                myThread.Start(obj);
+                myThread.Start(handle + "&" + type + "&" + data);
             
             }
             catch (Exception ex)
@@ -575,7 +568,7 @@ namespace GameCommu
         }
 
         /// <summary>
-        /// Same unpacking and byte count as the private ExeInstructionAsyn.
+        /// Same unpacking and byte count as the private ExeInstructionAsync.
         /// </summary>
         public void ExeInstruction2(object ob)
         {
@@ -584,12 +577,11 @@ namespace GameCommu
 
                 string strP = ob.ToString();
                 string[] aryP = strP.Split('&');
-                int handle = 0;
-                handle = Convert.ToInt32(aryP[0].ToString());
-                if (ValiadWindow(handle, false))
+                int handle = Convert.ToInt32(aryP[0]);
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.COPYDATASTRUCT cds;
-                    cds.dwData = (IntPtr)Convert.ToInt32(aryP[1].ToString());
+                    cds.dwData = (IntPtr)Convert.ToInt32(aryP[1]);
                     cds.lpData = aryP[2];
                     cds.cbData = System.Text.Encoding.Default.GetBytes(aryP[2]).Length + 1;
                     IPCTool.SendMessage(handle, WM_COPYDATA, 0, ref cds);
@@ -610,9 +602,8 @@ namespace GameCommu
         {
             try
             {
-                int handle=0;
-                handle = getCurProceHandle();
-                if (ValiadWindow(handle, false))
+                int handle = getCurProceHandle();
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.COPYDATASTRUCT cds;
                     cds.dwData = (IntPtr)type;
@@ -642,7 +633,7 @@ namespace GameCommu
         {
             try
             {
-                // Creates the window once; later calls return the same instance until destory
+                // Creates the window once; later calls return the same instance until destroy
                 // clears it.
                 if (frm == null)
                 {
@@ -669,22 +660,22 @@ namespace GameCommu
 
                 // 0x0010 is WM_CLOSE. Emulators get it posted without waiting; netplay clients get
                 // it sent, which waits for each to handle it.
-                if (ValiadWindow(hPFBA, false)) 
+                if (ValidateWindow(hPFBA, false)) 
                     IPCTool.PostMessage((IntPtr)hPFBA, 0x0010, 0, 0);
 
-                if (ValiadWindow(hNst, false)) 
+                if (ValidateWindow(hNst, false)) 
                     IPCTool.PostMessage((IntPtr)hNst, 0x0010, 0, 0);
 
-                if (ValiadWindow(hPMD, false)) 
+                if (ValidateWindow(hPMD, false)) 
                     IPCTool.PostMessage((IntPtr)hPMD, 0x0010, 0, 0);
 
-                if (ValiadWindow(hPSGKailera, false))
+                if (ValidateWindow(hPSGKailera, false))
                     IPCTool.SendMessage((IntPtr)hPSGKailera, 0x0010, 0, "");
 
-                if (ValiadWindow(hPFCKailera, false))
+                if (ValidateWindow(hPFCKailera, false))
                     IPCTool.SendMessage((IntPtr)hPFCKailera, 0x0010, 0, "");
 
-                if (ValiadWindow(hPMDKailera, false))
+                if (ValidateWindow(hPMDKailera, false))
                     IPCTool.SendMessage((IntPtr)hPMDKailera, 0x0010, 0, "");
             
                 hNst = 0;
@@ -707,10 +698,10 @@ namespace GameCommu
                 // Only "sg", "fc" and "md" are recognised; any other value closes nothing.
                 if (machine == "sg")
                 {
-                    if (ValiadWindow(hPFBA, false)) 
+                    if (ValidateWindow(hPFBA, false)) 
                         IPCTool.PostMessage((IntPtr)hPFBA, 0x0010, 0, 0);
                    
-                    if (ValiadWindow(hPSGKailera, false))
+                    if (ValidateWindow(hPSGKailera, false))
                         IPCTool.SendMessage((IntPtr)hPSGKailera, 0x0010, 0, "");
 
                     hPFBA = 0;
@@ -718,11 +709,11 @@ namespace GameCommu
                 }
                 else if (machine == "fc")
                 {
-                    if (ValiadWindow(hNst, false)) 
+                    if (ValidateWindow(hNst, false)) 
                         IPCTool.PostMessage((IntPtr)hNst, 0x0010, 0, 0);
       
 
-                    if (ValiadWindow(hPFCKailera, false))
+                    if (ValidateWindow(hPFCKailera, false))
                         IPCTool.SendMessage((IntPtr)hPFCKailera, 0x0010, 0, "");
               
                     hNst = 0;
@@ -730,11 +721,11 @@ namespace GameCommu
                 }
                 else if (machine == "md")
                 {
-                    if (ValiadWindow(hPMD, false))
+                    if (ValidateWindow(hPMD, false))
                         IPCTool.PostMessage((IntPtr)hPMD, 0x0010, 0, 0);
 
 
-                    if (ValiadWindow(hPMDKailera, false))
+                    if (ValidateWindow(hPMDKailera, false))
                         IPCTool.SendMessage((IntPtr)hPMDKailera, 0x0010, 0, "");
 
                     hPMD = 0;
@@ -749,7 +740,7 @@ namespace GameCommu
             }
         }
 
-        public void destory()
+        public void destroy()
         {
 
             try
@@ -790,24 +781,24 @@ namespace GameCommu
         {
             try
             {
-              DateTime bbb = DateTime.Now;
+              DateTime start = DateTime.Now;
               int handle = handle1;
               // Polls every 10 ms for a top-level window whose class name and title both equal
               // Class. After 15 s it shows the timeout box and stops; the handle is then still
               // invalid and nothing else happens.
-              while (!ValiadWindow(handle, false))
+              while (!ValidateWindow(handle, false))
               {
                   Thread.Sleep(10);
                   handle = IPCTool.FindWindow(Class, Class);
 
-                  if ((DateTime.Now - bbb).TotalSeconds >= 15)
+                  if ((DateTime.Now - start).TotalSeconds >= 15)
                   {
                       MessageBox.Show("超时退出,请关闭游戏窗口重建游戏再试！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                       break;
                   }
                 }
 
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     if (Class == "SGCOMM")
                     {
@@ -846,13 +837,13 @@ namespace GameCommu
         /// <summary>
         /// Detaches the window to the desktop, then hides it.
         /// </summary>
-        public void setParentNUll(int handle)
+        public void setParentNull(int handle)
         {
             try
             {
 
                 //隐藏游戏窗口
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     IPCTool.SetParent((IntPtr)handle, (IntPtr)0);
                     IPCTool.ShowWindow((IntPtr)handle, 0);
@@ -874,7 +865,7 @@ namespace GameCommu
         {
             try 
             {
-                if (ValiadWindow(handle, false))
+                if (ValidateWindow(handle, false))
                 {
                     // Moves the window off-screen at -100,-100 with size -1 and no repaint.
                     IPCTool.MoveWindow((IntPtr)handle, -100, -100, -1, -1, false);
@@ -895,21 +886,21 @@ namespace GameCommu
         {
             try
             {
-                DateTime bbb = DateTime.Now;
+                DateTime start = DateTime.Now;
                 // Same 15 s wait as the embedding overload, but only records the handle found.
-                while (!ValiadWindow(handle, false))
+                while (!ValidateWindow(handle, false))
                 {
                     Thread.Sleep(10);
                     handle = IPCTool.FindWindow(Class, Class);
 
-                    if ((DateTime.Now - bbb).TotalSeconds >= 15)
+                    if ((DateTime.Now - start).TotalSeconds >= 15)
                     {
                         MessageBox.Show("超时退出,请关闭游戏窗口重建游戏再试！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     }
                 }
 
-                if(ValiadWindow(handle,false))
+                if(ValidateWindow(handle,false))
                 {
                     if (Class == "SGCOMM")
                     {
@@ -939,7 +930,7 @@ namespace GameCommu
         {
             try 
             {
-                 if (ValiadWindow(handle, false))
+                 if (ValidateWindow(handle, false))
                  {
                     ctl = ctlx;
                     IPCTool.SetParent((IntPtr)handle, ctl.Handle);
@@ -965,7 +956,7 @@ namespace GameCommu
         /// case. The handles of the current Class are cleared even when nothing matched or the kill
         /// failed, so Class must be set before the call.
         /// </summary>
-        public bool closeProccess(string exeName)
+        public bool closeProcess(string exeName)
         {
             bool IsOk = false;
             try
@@ -1015,7 +1006,7 @@ namespace GameCommu
         /// Kills every process matching any of the names, ignoring case, and leaves the stored
         /// handles untouched.
         /// </summary>
-        public bool closeProccess(string[] exeAry)
+        public bool closeProcess(string[] exeAry)
         {
             bool IsOk = false;
             try
@@ -1048,7 +1039,7 @@ namespace GameCommu
         /// -", so the child knows where to send its messages. Returns the process field, which
         /// keeps its earlier value if the start fails.
         /// </summary>
-        private Process openProccess(string exeName,string procenA)
+        private Process openProcess(string exeName,string processName)
         {
             try
             {
@@ -1077,7 +1068,7 @@ namespace GameCommu
         /// </summary>
         /// <returns></returns>
         /// 
-        public bool ValiadWindow(int handle,bool autoCreate)
+        public bool ValidateWindow(int handle,bool autoCreate)
         {
             // Reports IsWindow for the handle as it was before any start, so a caller using
             // autoCreate must check again afterwards. Handle 0 is never a window.
@@ -1131,7 +1122,7 @@ namespace GameCommu
                 }
 
 
-                if (!ValiadWindow(handle, false))
+                if (!ValidateWindow(handle, false))
                 {
                     if (Class == "SGCOMM")
                     {
@@ -1146,7 +1137,7 @@ namespace GameCommu
                         hPMD = 0;
                     }
 
-                    openProccess(exeName, proceName);
+                    openProcess(exeName, proceName);
 
                 }
                 // Also runs when the stored handle is still valid; the wait then ends at once and

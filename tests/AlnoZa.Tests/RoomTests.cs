@@ -138,7 +138,7 @@ namespace AlnoZa.Tests
             using (System.Diagnostics.Process emulator = System.Diagnostics.Process.Start(program, "60"))
             using (GameCommu.GameCommu gc = new GameCommu.GameCommu())
             {
-                Assert.True(gc.closeProccess("MDCOMM.BAT"));
+                Assert.True(gc.closeProcess("MDCOMM.BAT"));
                 Assert.True(emulator.WaitForExit(5000));
             }
         }

@@ -752,7 +752,7 @@ namespace AlnoZa
         private void frmBrarobexMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (gc != null)
-                gc.destory();
+                gc.destroy();
 
 
             if (frmMsg != null)
