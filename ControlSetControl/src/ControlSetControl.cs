@@ -51,7 +51,7 @@ namespace ControlSetControl
         /// <summary>
         /// Virtual so derived screens can override how handlers are added and removed.
         /// </summary>
-        public virtual event TextChanged txtChangend;
+        public virtual event TextChanged txtChanged;
 
         /// <summary>
         /// Does nothing in this base panel; derived screens may override it.

@@ -18,7 +18,7 @@ namespace ControlSetControl
             this.set2.Top = 0;
         }
 
-        public override event ControlSetControl.TextChanged txtChangend;
+        public override event ControlSetControl.TextChanged txtChanged;
 
        private   gameKey p1button3;
         public gameKey P1button3
@@ -97,7 +97,6 @@ namespace ControlSetControl
                     p1start.keyName = parms[0].Trim();
                     p1start.keyCode = parms[1].Trim();
                    
-                    this.txtStart.Text = parms[1].Trim();
                     this.txtStart.Text = parms[1].Trim();
                     p1start.number = parms[2].Trim();
                     txtStart.Tag = parms[2].Trim();
@@ -248,14 +247,14 @@ namespace ControlSetControl
           TextBox t = (TextBox)sender;
           string num = t.Tag.ToString();   
           // KeyDown writes 1 and KeyUp writes 0, so the field shows whether the key is being held.
-          t.Text = ((int)0).ToString();
+          t.Text = "0";
       }
       private void txtStart_KeyDown(object sender, KeyEventArgs e)
         {
             TextBox t = (TextBox)sender;
             string num = t.Tag.ToString(); 
         
-            t.Text = ((int)1).ToString();
+            t.Text = "1";
         }
         /// <summary>
         /// Index 0 shows set1 and index 1 shows set2. Any other value leaves both panels as they

@@ -59,10 +59,10 @@ public class PGMControlSetControl : ControlSetControl
         private PictureBox pictureBox11;
         private PictureBox pictureBox10;
         /// <summary>
-        /// Backing delegate for txtChangend. It is only ever replaced through CompareExchange in
+        /// Backing delegate for txtChanged. It is only ever replaced through CompareExchange in
         /// the accessors.
         /// </summary>
-        private TextChanged b;
+        private TextChanged txtChangedHandler;
         /// <summary>
         /// Buttons 3 to 8 are stored here. The other bindings Parser writes to come from the base
         /// class.
@@ -639,35 +639,35 @@ public class PGMControlSetControl : ControlSetControl
         }
 
         /// <summary>
-        /// Lock-free add and remove. If another thread replaces b between the read and the
+        /// Lock-free add and remove. If another thread replaces the handler between the read and the
         /// exchange, CompareExchange returns the new value and the loop retries on it. Removing a
-        /// handler that was never added leaves b unchanged.
+        /// handler that was never added leaves the handler unchanged.
         /// </summary>
-        public override event TextChanged txtChangend
+        public override event TextChanged txtChanged
         {
             add
             {
-                TextChanged changed2;
-                TextChanged b = this.b;
+                TextChanged previous;
+                TextChanged current = this.txtChangedHandler;
                 do
                 {
-                    changed2 = b;
-                    TextChanged changed3 = (TextChanged) Delegate.Combine(changed2, value);
-                    b = Interlocked.CompareExchange<TextChanged>(ref this.b, changed3, changed2);
+                    previous = current;
+                    TextChanged combined = (TextChanged) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<TextChanged>(ref this.txtChangedHandler, combined, previous);
                 }
-                while (b != changed2);
+                while (current != previous);
             }
             remove
             {
-                TextChanged changed2;
-                TextChanged b = this.b;
+                TextChanged previous;
+                TextChanged current = this.txtChangedHandler;
                 do
                 {
-                    changed2 = b;
-                    TextChanged changed3 = (TextChanged) Delegate.Remove(changed2, value);
-                    b = Interlocked.CompareExchange<TextChanged>(ref this.b, changed3, changed2);
+                    previous = current;
+                    TextChanged removed = (TextChanged) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<TextChanged>(ref this.txtChangedHandler, removed, previous);
                 }
-                while (b != changed2);
+                while (current != previous);
             }
         }
 
@@ -681,214 +681,210 @@ public class PGMControlSetControl : ControlSetControl
         /// </summary>
         public override void Parser(string str)
         {
-            char[] separator = new char[] { '#' };
-            string[] strArray = str.Split(separator);
-            foreach (string text in strArray)
+            foreach (string text in str.Split('#'))
             {
                 // Leading, trailing or doubled '#' give empty or whitespace-only entries, which are skipped.
                 if (text.Trim() != "")
                 {
-                    separator = new char[] { '&' };
-                    string[] strArray2 = text.Split(separator);
+                    string[] parms = text.Split('&');
                     // This applies to every entry, so a macro label "P1 Button 1+2" becomes "1+2".
                     // Key codes pass through it too.
-                    strArray2[1] = strArray2[1].Replace("P1 Button", "").Trim();
+                    parms[1] = parms[1].Replace("P1 Button", "").Trim();
                     // Names match exactly after trimming. A later entry for the same input
                     // overwrites an earlier one.
-                    if (strArray2[0].Trim() == "mac1")
+                    if (parms[0].Trim() == "mac1")
                     {
-                        this.lblMac1.Text = strArray2[1];
-                        this.txtMac1.Text = strArray2[2];
-                        this.txtMac1.Tag = strArray2[3];
+                        this.lblMac1.Text = parms[1];
+                        this.txtMac1.Text = parms[2];
+                        this.txtMac1.Tag = parms[3];
                         // Enabling only the parsed fields keeps the rule that any field able to
                         // get focus has a Tag for txtUp_Enter.
                         this.txtMac1.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac2")
+                    else if (parms[0].Trim() == "mac2")
                     {
-                        this.lblMac2.Text = strArray2[1];
-                        this.txtMac2.Text = strArray2[2];
-                        this.txtMac2.Tag = strArray2[3];
+                        this.lblMac2.Text = parms[1];
+                        this.txtMac2.Text = parms[2];
+                        this.txtMac2.Tag = parms[3];
                         this.txtMac2.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac3")
+                    else if (parms[0].Trim() == "mac3")
                     {
-                        this.lblMac3.Text = strArray2[1];
-                        this.txtMac3.Text = strArray2[2];
-                        this.txtMac3.Tag = strArray2[3];
+                        this.lblMac3.Text = parms[1];
+                        this.txtMac3.Text = parms[2];
+                        this.txtMac3.Tag = parms[3];
                         this.txtMac3.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac4")
+                    else if (parms[0].Trim() == "mac4")
                     {
-                        this.lblMac4.Text = strArray2[1];
-                        this.txtMac4.Text = strArray2[2];
-                        this.txtMac4.Tag = strArray2[3];
+                        this.lblMac4.Text = parms[1];
+                        this.txtMac4.Text = parms[2];
+                        this.txtMac4.Tag = parms[3];
                         this.txtMac4.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac5")
+                    else if (parms[0].Trim() == "mac5")
                     {
-                        this.lblMac5.Text = strArray2[1];
-                        this.txtMac5.Text = strArray2[2];
-                        this.txtMac5.Tag = strArray2[3];
+                        this.lblMac5.Text = parms[1];
+                        this.txtMac5.Text = parms[2];
+                        this.txtMac5.Tag = parms[3];
                         this.txtMac5.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac6")
+                    else if (parms[0].Trim() == "mac6")
                     {
-                        this.lblMac6.Text = strArray2[1];
-                        this.txtMac6.Text = strArray2[2];
-                        this.txtMac6.Tag = strArray2[3];
+                        this.lblMac6.Text = parms[1];
+                        this.txtMac6.Text = parms[2];
+                        this.txtMac6.Tag = parms[3];
                         this.txtMac6.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac7")
+                    else if (parms[0].Trim() == "mac7")
                     {
-                        this.lblMac7.Text = strArray2[1];
-                        this.txtMac7.Text = strArray2[2];
-                        this.txtMac7.Tag = strArray2[3];
+                        this.lblMac7.Text = parms[1];
+                        this.txtMac7.Text = parms[2];
+                        this.txtMac7.Tag = parms[3];
                         this.txtMac7.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac8")
+                    else if (parms[0].Trim() == "mac8")
                     {
-                        this.lblMac8.Text = strArray2[1];
-                        this.txtMac8.Text = strArray2[2];
-                        this.txtMac8.Tag = strArray2[3];
+                        this.lblMac8.Text = parms[1];
+                        this.txtMac8.Text = parms[2];
+                        this.txtMac8.Tag = parms[3];
                         this.txtMac8.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "mac9")
+                    else if (parms[0].Trim() == "mac9")
                     {
-                        this.lblMac9.Text = strArray2[1];
-                        this.txtMac9.Text = strArray2[2];
-                        this.txtMac9.Tag = strArray2[3];
+                        this.lblMac9.Text = parms[1];
+                        this.txtMac9.Text = parms[2];
+                        this.txtMac9.Tag = parms[3];
                         this.txtMac9.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Coin") || (strArray2[0].Trim() == "Coin 1"))
+                    else if ((parms[0].Trim() == "P1 Coin") || (parms[0].Trim() == "Coin 1"))
                     {
                         // keyName keeps whichever alias matched, for example "Coin 1" rather than
                         // "P1 Coin".
-                        p1coin.keyName = strArray2[0].Trim();
-                        p1coin.keyCode = strArray2[1].Trim();
-                        p1coin.number = strArray2[2].Trim();
-                        this.txtCoin.Text = strArray2[1].Trim();
-                        this.txtCoin.Tag = strArray2[2].Trim();
+                        p1coin.keyName = parms[0].Trim();
+                        p1coin.keyCode = parms[1].Trim();
+                        p1coin.number = parms[2].Trim();
+                        this.txtCoin.Text = parms[1].Trim();
+                        this.txtCoin.Tag = parms[2].Trim();
                         this.txtCoin.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Start") || (strArray2[0].Trim() == "P1 Payout") || (strArray2[0].Trim() == "Start 1"))
+                    else if ((parms[0].Trim() == "P1 Start") || (parms[0].Trim() == "P1 Payout") || (parms[0].Trim() == "Start 1"))
                     {
-                        p1start.keyName = strArray2[0].Trim();
-                        p1start.keyCode = strArray2[1].Trim();
-                        this.txtStart.Text = strArray2[1].Trim();
-                        this.txtStart.Text = strArray2[1].Trim();
-                        p1start.number = strArray2[2].Trim();
-                        this.txtStart.Tag = strArray2[2].Trim();
+                        p1start.keyName = parms[0].Trim();
+                        p1start.keyCode = parms[1].Trim();
+                        this.txtStart.Text = parms[1].Trim();
+                        p1start.number = parms[2].Trim();
+                        this.txtStart.Tag = parms[2].Trim();
                         this.txtStart.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "P1 Up")
+                    else if (parms[0].Trim() == "P1 Up")
                     {
-                        p1up.keyName = strArray2[0].Trim();
-                        p1up.keyCode = strArray2[1].Trim();
-                        this.txtUp.Text = strArray2[1].Trim();
-                        p1up.number = strArray2[2].Trim();
-                        this.txtUp.Tag = strArray2[2].Trim();
+                        p1up.keyName = parms[0].Trim();
+                        p1up.keyCode = parms[1].Trim();
+                        this.txtUp.Text = parms[1].Trim();
+                        p1up.number = parms[2].Trim();
+                        this.txtUp.Tag = parms[2].Trim();
                         this.txtUp.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "P1 Down")
+                    else if (parms[0].Trim() == "P1 Down")
                     {
-                        p1down.keyName = strArray2[0].Trim();
-                        p1down.keyCode = strArray2[1].Trim();
-                        this.txtDown.Text = strArray2[1].Trim();
-                        p1down.number = strArray2[2].Trim();
-                        this.txtDown.Tag = strArray2[2].Trim();
+                        p1down.keyName = parms[0].Trim();
+                        p1down.keyCode = parms[1].Trim();
+                        this.txtDown.Text = parms[1].Trim();
+                        p1down.number = parms[2].Trim();
+                        this.txtDown.Tag = parms[2].Trim();
                         this.txtDown.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "P1 Left")
+                    else if (parms[0].Trim() == "P1 Left")
                     {
-                        p1left.keyName = strArray2[0].Trim();
-                        p1left.keyCode = strArray2[1].Trim();
-                        this.txtLeft.Text = strArray2[1].Trim();
-                        p1left.number = strArray2[2].Trim();
-                        this.txtLeft.Tag = strArray2[2].Trim();
+                        p1left.keyName = parms[0].Trim();
+                        p1left.keyCode = parms[1].Trim();
+                        this.txtLeft.Text = parms[1].Trim();
+                        p1left.number = parms[2].Trim();
+                        this.txtLeft.Tag = parms[2].Trim();
                         this.txtLeft.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "P1 Right")
+                    else if (parms[0].Trim() == "P1 Right")
                     {
-                        p1right.keyName = strArray2[0].Trim();
-                        p1right.keyCode = strArray2[1].Trim();
-                        this.txtRight.Text = strArray2[1].Trim();
-                        p1right.number = strArray2[2].Trim();
-                        this.txtRight.Tag = strArray2[2].Trim();
+                        p1right.keyName = parms[0].Trim();
+                        p1right.keyCode = parms[1].Trim();
+                        this.txtRight.Text = parms[1].Trim();
+                        p1right.number = parms[2].Trim();
+                        this.txtRight.Tag = parms[2].Trim();
                         this.txtRight.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Button 1") || (strArray2[0].Trim() == "P1 Button A") || (strArray2[0].Trim() == "P1 Big") || (strArray2[0].Trim() == "P1 Attack") || (strArray2[0].Trim() == "P1 Fire 1") || (strArray2[0].Trim() == "P1 Weak Punch"))
+                    else if ((parms[0].Trim() == "P1 Button 1") || (parms[0].Trim() == "P1 Button A") || (parms[0].Trim() == "P1 Big") || (parms[0].Trim() == "P1 Attack") || (parms[0].Trim() == "P1 Fire 1") || (parms[0].Trim() == "P1 Weak Punch"))
                     {
-                        p1button1.keyName = strArray2[0].Trim();
-                        p1button1.keyCode = strArray2[1].Trim();
-                        this.txtButton1.Text = strArray2[1].Trim();
-                        p1button1.number = strArray2[2].Trim();
-                        this.txtButton1.Tag = strArray2[2].Trim();
+                        p1button1.keyName = parms[0].Trim();
+                        p1button1.keyCode = parms[1].Trim();
+                        this.txtButton1.Text = parms[1].Trim();
+                        p1button1.number = parms[2].Trim();
+                        this.txtButton1.Tag = parms[2].Trim();
                         this.txtButton1.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Jump") || (strArray2[0].Trim() == "P1 Button B") || (strArray2[0].Trim() == "P1 Small") || (strArray2[0].Trim() == "P1 Button 2") || (strArray2[0].Trim() == "P1 Fire 2") || (strArray2[0].Trim() == "P1 Bomb") || (strArray2[0].Trim() == "P1 Medium Punch") || (strArray2[0].Trim() == "P1 Fire 2"))
+                    else if ((parms[0].Trim() == "P1 Jump") || (parms[0].Trim() == "P1 Button B") || (parms[0].Trim() == "P1 Small") || (parms[0].Trim() == "P1 Button 2") || (parms[0].Trim() == "P1 Fire 2") || (parms[0].Trim() == "P1 Bomb") || (parms[0].Trim() == "P1 Medium Punch"))
                     {
-                        p1button2.keyName = strArray2[0].Trim();
-                        p1button2.keyCode = strArray2[1].Trim();
-                        this.txtButton2.Text = strArray2[1].Trim();
-                        p1button2.number = strArray2[2].Trim();
-                        this.txtButton2.Tag = strArray2[2].Trim();
+                        p1button2.keyName = parms[0].Trim();
+                        p1button2.keyCode = parms[1].Trim();
+                        this.txtButton2.Text = parms[1].Trim();
+                        p1button2.number = parms[2].Trim();
+                        this.txtButton2.Tag = parms[2].Trim();
                         this.txtButton2.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Button 3") || (strArray2[0].Trim() == "P1 Button C") || (strArray2[0].Trim() == "P1 Double Up") || (strArray2[0].Trim() == "P1 Shot") || (strArray2[0].Trim() == "P1 Strong Punch") || (strArray2[0].Trim() == "P1 Use") || (strArray2[0].Trim() == "P1 Fire 3"))
+                    else if ((parms[0].Trim() == "P1 Button 3") || (parms[0].Trim() == "P1 Button C") || (parms[0].Trim() == "P1 Double Up") || (parms[0].Trim() == "P1 Shot") || (parms[0].Trim() == "P1 Strong Punch") || (parms[0].Trim() == "P1 Use") || (parms[0].Trim() == "P1 Fire 3"))
                     {
-                        this.p1button3.keyName = strArray2[0].Trim();
-                        this.p1button3.keyCode = strArray2[1].Trim();
-                        this.txtButton3.Text = strArray2[1].Trim();
-                        this.p1button3.number = strArray2[2].Trim();
-                        this.txtButton3.Tag = strArray2[2].Trim();
+                        this.p1button3.keyName = parms[0].Trim();
+                        this.p1button3.keyCode = parms[1].Trim();
+                        this.txtButton3.Text = parms[1].Trim();
+                        this.p1button3.number = parms[2].Trim();
+                        this.txtButton3.Tag = parms[2].Trim();
                         this.txtButton3.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "P1 Fire")
+                    else if (parms[0].Trim() == "P1 Fire")
                     {
-                        this.p1button3.keyName = strArray2[0].Trim();
-                        this.p1button3.keyCode = strArray2[1].Trim();
-                        this.txtButton3.Text = strArray2[1].Trim();
-                        this.p1button3.number = strArray2[2].Trim();
-                        this.txtButton3.Tag = strArray2[2].Trim();
+                        this.p1button3.keyName = parms[0].Trim();
+                        this.p1button3.keyCode = parms[1].Trim();
+                        this.txtButton3.Text = parms[1].Trim();
+                        this.p1button3.number = parms[2].Trim();
+                        this.txtButton3.Tag = parms[2].Trim();
                         this.txtButton3.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Button 4") || (strArray2[0].Trim() == "P1 Button D") || (strArray2[0].Trim() == "P1 Start/Collect") || (strArray2[0].Trim() == "P1 Weak Kick") || (strArray2[0].Trim() == "P1 Select"))
+                    else if ((parms[0].Trim() == "P1 Button 4") || (parms[0].Trim() == "P1 Button D") || (parms[0].Trim() == "P1 Start/Collect") || (parms[0].Trim() == "P1 Weak Kick") || (parms[0].Trim() == "P1 Select"))
                     {
-                        this.p1button4.keyName = strArray2[0].Trim();
-                        this.p1button4.keyCode = strArray2[1].Trim();
-                        this.txtButton4.Text = strArray2[1].Trim();
-                        this.p1button4.number = strArray2[2].Trim();
-                        this.txtButton4.Tag = strArray2[2].Trim();
+                        this.p1button4.keyName = parms[0].Trim();
+                        this.p1button4.keyCode = parms[1].Trim();
+                        this.txtButton4.Text = parms[1].Trim();
+                        this.p1button4.number = parms[2].Trim();
+                        this.txtButton4.Tag = parms[2].Trim();
                         this.txtButton4.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Button 5") || (strArray2[0].Trim() == "P1 Medium Kick"))
+                    else if ((parms[0].Trim() == "P1 Button 5") || (parms[0].Trim() == "P1 Medium Kick"))
                     {
-                        this.p1button5.keyName = strArray2[0].Trim();
-                        this.p1button5.keyCode = strArray2[1].Trim();
-                        this.txtButton5.Text = strArray2[1].Trim();
-                        this.p1button5.number = strArray2[2].Trim();
-                        this.txtButton5.Tag = strArray2[2].Trim();
+                        this.p1button5.keyName = parms[0].Trim();
+                        this.p1button5.keyCode = parms[1].Trim();
+                        this.txtButton5.Text = parms[1].Trim();
+                        this.p1button5.number = parms[2].Trim();
+                        this.txtButton5.Tag = parms[2].Trim();
                         this.txtButton5.Enabled = true;
                     }
-                    else if ((strArray2[0].Trim() == "P1 Button 6") || (strArray2[0].Trim() == "P1 Strong Kick"))
+                    else if ((parms[0].Trim() == "P1 Button 6") || (parms[0].Trim() == "P1 Strong Kick"))
                     {
-                        this.p1button6.keyName = strArray2[0].Trim();
-                        this.p1button6.keyCode = strArray2[1].Trim();
-                        this.txtButton6.Text = strArray2[1].Trim();
-                        this.p1button6.number = strArray2[2].Trim();
-                        this.txtButton6.Tag = strArray2[2].Trim();
+                        this.p1button6.keyName = parms[0].Trim();
+                        this.p1button6.keyCode = parms[1].Trim();
+                        this.txtButton6.Text = parms[1].Trim();
+                        this.p1button6.number = parms[2].Trim();
+                        this.txtButton6.Tag = parms[2].Trim();
                         this.txtButton6.Enabled = true;
                     }
-                    else if (strArray2[0].Trim() == "P1 Button 7")
+                    else if (parms[0].Trim() == "P1 Button 7")
                     {
-                        this.p1button7.keyName = strArray2[0].Trim();
-                        this.p1button7.keyCode = strArray2[1].Trim();
+                        this.p1button7.keyName = parms[0].Trim();
+                        this.p1button7.keyCode = parms[1].Trim();
                     }
-                    else if (strArray2[0].Trim() == "P1 Button 8")
+                    else if (parms[0].Trim() == "P1 Button 8")
                     {
-                        this.p1button8.keyName = strArray2[0].Trim();
-                        this.p1button8.keyCode = strArray2[1].Trim();
+                        this.p1button8.keyName = parms[0].Trim();
+                        this.p1button8.keyCode = parms[1].Trim();
                     }
                 }
             }
@@ -903,10 +899,9 @@ public class PGMControlSetControl : ControlSetControl
         /// </summary>
         public override void SetShow(int index)
         {
-            int num = index;
-            if (num != 0)
+            if (index != 0)
             {
-                if (num == 1)
+                if (index == 1)
                 {
                     this.set1.Visible = false;
                     this.set2.Visible = true;
