@@ -28,7 +28,7 @@ namespace GameListLib
             this.gamerCount = gamerCount;
             this.gameIconPath = gameIconPath;
             this.GameID = gameid;
-            UpdateValiad();
+            UpdateDisplay();
         }
 
         public void RemoveAll()
@@ -103,7 +103,7 @@ namespace GameListLib
 
         public int GameID { get; set; }
 
-        public virtual void UpdateValiad()
+        public virtual void UpdateDisplay()
         {
            
         }

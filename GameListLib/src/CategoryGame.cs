@@ -41,10 +41,10 @@ namespace GameListLib
                  ControlStyles.DoubleBuffer |
                  ControlStyles.OptimizedDoubleBuffer, true);
             UpdateStyles();
-            UpdateValiad();
+            UpdateDisplay();
         }
 
-        public override void UpdateValiad()
+        public override void UpdateDisplay()
         {
             // The base constructor calls this before InitializeComponent has made the controls.
             if (picGame == null)

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using CommTool.MyService;
 using CommTool;
 using EntitySet;
-using System.Data.SqlClient;
 
 namespace GameListLib
 {
@@ -102,12 +101,12 @@ namespace GameListLib
             newGameUC.GameID = gameid;
             newGameUC.GameFavoriteCount = favoriteCount;
 
-            int row = currCount % columnCount;
-            int col = currCount / columnCount;
+            int column = currCount % columnCount;
+            int row = currCount / columnCount;
 
-            newGameUC.Location = new System.Drawing.Point(row * GAME_WIDTH, col * GAME_HEIGHT);
+            newGameUC.Location = new System.Drawing.Point(column * GAME_WIDTH, row * GAME_HEIGHT);
             newGameUC.UserControlBtnClicked += new CategoryGame.BtnClickHandle(OnClicked);
-            newGameUC.UpdateValiad();
+            newGameUC.UpdateDisplay();
             this.Controls.Add(newGameUC);
 
         }
@@ -122,16 +121,16 @@ namespace GameListLib
             base.OnResize(e);
             this.Invalidate();
             if (this.Controls.Count < 1) return;
-            int newColumCount = this.Width / GAME_WIDTH;
-            newColumCount = (newColumCount == 0 ? 1 : newColumCount);
-            if (columnCount != newColumCount)
+            int newColumnCount = this.Width / GAME_WIDTH;
+            newColumnCount = (newColumnCount == 0 ? 1 : newColumnCount);
+            if (columnCount != newColumnCount)
             {
-                columnCount = newColumCount;
+                columnCount = newColumnCount;
                 for (int i = 0; i < this.Controls.Count; i++)
                 {
-                    int row = i % columnCount;
-                    int col = i / columnCount;
-                    this.Controls[i].Location = new System.Drawing.Point(row * GAME_WIDTH, col * GAME_HEIGHT);
+                    int column = i % columnCount;
+                    int row = i / columnCount;
+                    this.Controls[i].Location = new System.Drawing.Point(column * GAME_WIDTH, row * GAME_HEIGHT);
                 }
             }
         }

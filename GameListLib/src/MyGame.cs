@@ -18,7 +18,7 @@ namespace GameListLib
         private System.Windows.Forms.Label label2;
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem aaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem removeToolStripMenuItem;
 
         public MyGame()
         {
@@ -29,18 +29,18 @@ namespace GameListLib
             : base(gameIconPath,gamerCount,gameName,gameid)
         {
             InitializeComponent();
-            UpdateValiad();
+            UpdateDisplay();
         }
 
-        private void StartSomeWorkFromUIThread() //Kick off the work from a UI thread.
+        private void StartLoadingDetails()
         {
 
-            System.Windows.Forms.MethodInvoker del = new System.Windows.Forms.MethodInvoker(RunsOnWorkerThread);
+            System.Windows.Forms.MethodInvoker del = new System.Windows.Forms.MethodInvoker(LoadDetails);
 
             del.BeginInvoke(null, null);
 
         }
-        void RunsOnWorkerThread()
+        void LoadDetails()
         {
             
             Stream s = WebImage.getUrlImageStream(gameIconPath);
@@ -63,12 +63,12 @@ namespace GameListLib
         }
 
         public bool IsRomOk { get; set; }
-        public override void UpdateValiad()
+        public override void UpdateDisplay()
         {
             // The base constructor calls this before InitializeComponent has made the controls.
             if (picGame == null)
                 return;
-            StartSomeWorkFromUIThread();
+            StartLoadingDetails();
             
         }
 
@@ -92,7 +92,7 @@ namespace GameListLib
 
 
         public event OnClicked Removed;
-        private void aaToolStripMenuItem_Click(object sender, EventArgs e)
+        private void removeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Removed(this, e);           
         }
@@ -121,7 +121,7 @@ namespace GameListLib
         {
             this.components = new System.ComponentModel.Container();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.aaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.removeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.picGame = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.lblGamers = new System.Windows.Forms.Label();
@@ -135,15 +135,15 @@ namespace GameListLib
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aaToolStripMenuItem});
+            this.removeToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
             // 
-            // aaToolStripMenuItem
+            // removeToolStripMenuItem
             // 
-            this.aaToolStripMenuItem.Name = "aaToolStripMenuItem";
-            this.aaToolStripMenuItem.Text = "删除";
-            this.aaToolStripMenuItem.Click += new System.EventHandler(this.aaToolStripMenuItem_Click);
+            this.removeToolStripMenuItem.Name = "removeToolStripMenuItem";
+            this.removeToolStripMenuItem.Text = "删除";
+            this.removeToolStripMenuItem.Click += new System.EventHandler(this.removeToolStripMenuItem_Click);
             // 
             // picGame
             // 

@@ -1,4 +1,4 @@
-						 namespace GameListLib
+namespace GameListLib
 {
     partial class MyGameList
     {

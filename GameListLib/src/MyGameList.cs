@@ -52,7 +52,7 @@ namespace GameListLib
             int column = count % columnCount;
             int row = count / columnCount;
             game.Location = new Point(column * GAME_WIDTH, row * GAME_HEIGHT);
-            game.UpdateValiad();
+            game.UpdateDisplay();
             Controls.Add(game);
         }
         #endregion
@@ -91,7 +91,7 @@ namespace GameListLib
             }
         }
 
-        public void RemovAt(string name)
+        public void RemoveAt(string name)
         {
             Controls.RemoveByKey(name);
             // The later tiles move up a slot, so the slots stay the tiles' indexes in Controls.
@@ -108,10 +108,9 @@ namespace GameListLib
         {
             base.OnResize(e);
             Invalidate();
-            int count;
             // Each tile is 70 pixels wide, so a 215-pixel width gives 3 columns; anything narrower
             // than one tile still gets 1 column.
-            count = Width / GAME_WIDTH;
+            int count = Width / GAME_WIDTH;
             count = count == 0 ? 1 : count;
             // Tiles are only moved when the column count changes, so a resize within the same
             // 70-pixel band does no layout work.
@@ -124,7 +123,7 @@ namespace GameListLib
                 // Tiles are repositioned by their index in Controls, so the grid follows insertion
                 // order.
                 int row = i / columnCount;
-                ((MyGame)Controls[i]).Location = new Point(column * GAME_WIDTH, row * GAME_HEIGHT);
+                Controls[i].Location = new Point(column * GAME_WIDTH, row * GAME_HEIGHT);
             }
         }
         #endregion
@@ -153,7 +152,7 @@ namespace GameListLib
             game.Clicked += new MyGame.OnClicked(gameX_Clicked);
             game.Removed += new MyGame.OnClicked(gameX_Removed);
             game.DoubleClicked += new MyGame.OnClicked(gameX_DoubleClicked);
-            game.UpdateValiad();
+            game.UpdateDisplay();
             Controls.Add(game);
         }
       #endregion

@@ -147,7 +147,7 @@ namespace AlnoZa.Tests
                     list.AddGameInfo("g" + i, 0, "", "fcroms", "", "", "", "", "", "", i);
                     if (i == 2)
                     {
-                        list.RemovAt(list.Controls[1].Name);
+                        list.RemoveAt(list.Controls[1].Name);
                     }
                 }
                 Assert.Equal(3, list.Controls.Cast<Control>().Select(c => c.Name).Distinct().Count());

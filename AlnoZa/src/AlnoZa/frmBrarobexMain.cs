@@ -702,7 +702,7 @@ namespace AlnoZa
             rf.UserID = UserSettings.Instance.UserId.ToString();
             rf.GameID = mg.GameID.ToString();
             SocketHelper.Instance().Send(rf);
-            myGameList1.RemovAt(mg.Name);
+            myGameList1.RemoveAt(mg.Name);
 
         }
 
