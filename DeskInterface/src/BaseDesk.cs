@@ -18,14 +18,14 @@ namespace Desk.Interface
 
         public class DeskEvent : EventArgs
         {
-            private BaseDesk bd;
+            private BaseDesk desk;
             /// <summary>
             /// 座位项
             /// </summary>
-            public BaseDesk Bd
+            public BaseDesk Desk
             {
-                get { return bd; }
-                set { bd = value; }
+                get { return desk; }
+                set { desk = value; }
             }
         }
 
@@ -130,17 +130,17 @@ namespace Desk.Interface
         {
             // The ready-seat mask is rebuilt from scratch on every refresh, so no earlier state
             // carries over.
-            int tmp = 0;
+            int readyMask = 0;
             foreach (var u in userHallList)
             {
                 if (u.IsPrepareOK)
                 {
                     // Each ready seat sets bit (DeskPosition - 1): seat 1 adds 1 and seat 3 adds
                     // 4, so seats 1 and 3 ready give 5. Seat 0 adds (int)0.5, which is 0.
-                    tmp += (int)Math.Pow(2, u.DeskPosition - 1);
+                    readyMask += (int)Math.Pow(2, u.DeskPosition - 1);
                 }
             }
-            DeskInfo.DeskStatus = tmp;
+            DeskInfo.DeskStatus = readyMask;
             Invalidate();
         }
 
@@ -201,7 +201,7 @@ namespace Desk.Interface
             base.OnClick(e);
             if (OnDeskClicked != null)
             {
-                OnDeskClicked(this, new DeskEvent { Bd = this });
+                OnDeskClicked(this, new DeskEvent { Desk = this });
             }
         }
 

@@ -103,7 +103,7 @@ namespace AlnoZa
                 ToString();
                 return;
             }
-            int deskId = e.Bd.DeskInfo.DeskId;
+            int deskId = e.Desk.DeskInfo.DeskId;
             JoinDesk join = new JoinDesk();
             join.Protocol = "519";
             join.UserId = UserSettings.Instance.UserId;
