@@ -36,7 +36,6 @@ namespace Communication.Common
                 bf.Binder = new MessageBinder();
                 using (MemoryStream ms = new MemoryStream(dataByte))
                 {
-                    ms.Position = 0;
                     return bf.Deserialize(ms);
                 }
             }
@@ -86,8 +85,8 @@ namespace Communication.Common
                 MemoryStream memoryStream = new MemoryStream();
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Serialize(memoryStream, data);
-                string Base64Database = Convert.ToBase64String(memoryStream.ToArray());
-                sw.Write(Base64Database);
+                string base64Text = Convert.ToBase64String(memoryStream.ToArray());
+                sw.Write(base64Text);
             }
             finally
             {
@@ -104,11 +103,10 @@ namespace Communication.Common
                 StreamReader sr = new StreamReader(filePath);
                 try
                 {
-                    MemoryStream memoryStream;
                     BinaryFormatter formatter = new BinaryFormatter();
-                    string Base64Database = sr.ReadToEnd();
-                    byte[] Base64Byte = Convert.FromBase64String(Base64Database);
-                    memoryStream = new MemoryStream(Base64Byte);
+                    string base64Text = sr.ReadToEnd();
+                    byte[] base64Bytes = Convert.FromBase64String(base64Text);
+                    MemoryStream memoryStream = new MemoryStream(base64Bytes);
                     objResult = formatter.Deserialize(memoryStream);
                 }
                 catch { objResult = null; }

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Communication.Common;
 
 namespace Communication.Common
 {
