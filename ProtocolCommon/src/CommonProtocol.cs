@@ -210,7 +210,7 @@ namespace Protocol.Common
     /// <summary>
     /// 玩家Exit或是force logoff
     /// 此时如果玩家在同一台计算机上重新登录,
-    /// 必须把玩家请回到原有的桌子下h
+    /// 必须把玩家请回到原有的桌子下
     /// </summary>
     [Serializable]
     public class ResponseDisconnect : CommonProtocol
