@@ -4,7 +4,7 @@ namespace EntitySet.Common
 {
     /// <summary>
     /// Serializable snapshot of a table sent to clients. It differs from DeskInfo in that
-    /// DeskStatus is a string there it is an int, and it adds HostId.
+    /// DeskStatus is a string here where DeskInfo has an int, and it adds HostId.
     /// </summary>
     [Serializable]
     public class DeskStatu

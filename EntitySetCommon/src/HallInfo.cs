@@ -34,8 +34,7 @@ namespace EntitySet.Common
         /// </summary>
         public string GameDll { get; set; }        
         /// <summary>
-        /// AllowPeopleInDeskCount times MaxDeskCount gives the seat total, for example 4 players
-        /// times 50 tables is 200 seats. Nothing here ties that total to MaxPeopleCount.
+        /// The assembly that holds the hall's desk type.
         /// </summary>
         public string HallDll { get; set; }  
         /// <summary>
@@ -43,7 +42,8 @@ namespace EntitySet.Common
         /// </summary>
         public int AllowPeopleInDeskCount { get; set; }          
         /// <summary>
-        /// 最多管理多少桌子
+        /// 最多管理多少桌子. AllowPeopleInDeskCount times MaxDeskCount gives the seat total, for
+        /// example 4 players times 50 tables is 200 seats. Nothing here ties that total to MaxPeopleCount.
         /// </summary>
         public int MaxDeskCount { get; set; }               
         /// <summary>
