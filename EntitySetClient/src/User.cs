@@ -146,8 +146,8 @@ namespace EntitySet.Client
         /// </summary>
         public static UserSettings Deserialize()
         {
-            // The cast fails with an exception if the file holds some other type; whether a
-            // missing file returns null or throws depends on SerializationHelper.
+            // The cast fails with an exception if the file holds some other type; a missing or
+            // unreadable file gives null.
             return (UserSettings)SerializationHelper.Deserialize(Application.UserAppDataPath + "\\" + UserSettings.FilePath);
         }
 
