@@ -1,5 +1,5 @@
 // Stand-in for the Windows Media Encoder library (a COM component that only Windows has), with
-// just the members frmRecordMoive uses. It keeps what is set, follows Start/Pause/Stop in
+// just the members frmRecordMovie uses. It keeps what is set, follows Start/Pause/Stop in
 // RunState and writes the output file named in File.LocalFileName; it encodes no picture.
 using System;
 using System.Collections.Generic;

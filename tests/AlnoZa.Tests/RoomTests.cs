@@ -101,8 +101,8 @@ namespace AlnoZa.Tests
             InRoom("怒之铁拳系列", 7, (bob, tab, room) =>
             {
                 Button(room, "录像").PerformClick();
-                frmRecordMoive record = null;
-                Assert.True(Ui.Wait(() => (record = Application.OpenForms.OfType<frmRecordMoive>().FirstOrDefault()) != null));
+                frmRecordMovie record = null;
+                Assert.True(Ui.Wait(() => (record = Application.OpenForms.OfType<frmRecordMovie>().FirstOrDefault()) != null));
                 Assert.Contains("屏幕视频/音频 - 高(CBR)", ((ComboBox)Ui.Get(record, "cbbEncProfile")).Items.Cast<string>());
                 foreach (string box in new[] { "tbX", "tbY", "tbL", "tbW" })
                 {

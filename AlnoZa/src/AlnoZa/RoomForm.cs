@@ -152,7 +152,7 @@ namespace AlnoZa
 
         private void btnRecord_Click(object sender, EventArgs e)
         {
-            new frmRecordMoive((IntPtr)GameHandle, btnRecord, UserSettings.Instance.UserName, hallTab.HallInfo.GameName,
+            new frmRecordMovie((IntPtr)GameHandle, btnRecord, UserSettings.Instance.UserName, hallTab.HallInfo.GameName,
                 hallTab.HallInfo.AllowPeopleInDeskCount.ToString(), hallTab.HallInfo.GameCatelog.Trim()).Show(this);
         }
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace AlnoZa
 {
     /// <summary>
-    /// Lists the recordings that frmRecordMoive saves (movies\&lt;console&gt;\*.wmv under the startup
+    /// Lists the recordings that frmRecordMovie saves (movies\&lt;console&gt;\*.wmv under the startup
     /// folder) and opens the one chosen.
     /// </summary>
     public class frmViewMovie : Form

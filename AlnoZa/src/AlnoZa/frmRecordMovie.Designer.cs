@@ -1,6 +1,6 @@
 namespace AlnoZa
 {
-    partial class frmRecordMoive
+    partial class frmRecordMovie
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -26,7 +26,7 @@ namespace AlnoZa
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmRecordMoive));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmRecordMovie));
             this.ckbAutoId = new System.Windows.Forms.CheckBox();
             this.cbbEncProfile = new System.Windows.Forms.ComboBox();
             this.tbFileSave = new System.Windows.Forms.TextBox();
@@ -393,7 +393,7 @@ namespace AlnoZa
             this.cbxLive.UseVisualStyleBackColor = true;
             this.cbxLive.CheckedChanged += new System.EventHandler(this.cbxLive_CheckedChanged);
             // 
-            // frmRecordMoive
+            // frmRecordMovie
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -436,14 +436,14 @@ namespace AlnoZa
             this.Controls.Add(this.ckbAutoId);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "frmRecordMoive";
+            this.Name = "frmRecordMovie";
             this.Opacity = 0.95D;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "游戏录像";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmRecordMoive_FormClosing);
-            this.Load += new System.EventHandler(this.FormMain_Load);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.FormMain_MouseMove);
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FormMain_MouseUp);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmRecordMovie_FormClosing);
+            this.Load += new System.EventHandler(this.frmRecordMovie_Load);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmRecordMovie_MouseMove);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.frmRecordMovie_MouseUp);
             this.ResumeLayout(false);
             this.PerformLayout();
 

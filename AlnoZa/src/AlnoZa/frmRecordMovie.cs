@@ -8,7 +8,7 @@ using WMEncoderLib;
 
 namespace AlnoZa
 {
-    public partial class frmRecordMoive : Form
+    public partial class frmRecordMovie : Form
     {
         bool bFirstRun = true;
         WMEncoder enc;
@@ -32,11 +32,11 @@ namespace AlnoZa
         /// The handle is the game window to capture, and btntxt is the caller's button that
         /// receives progress text.
         /// </summary>
-        public frmRecordMoive(IntPtr hle,Button btntxt,string author,string gamename,string players,string moviegamemachine)
+        public frmRecordMovie(IntPtr gameHandle,Button btntxt,string author,string gamename,string players,string moviegamemachine)
         {
             this.InitializeComponent();
             this.btnTxt = btntxt ; 
-            this.handle = hle;
+            this.handle = gameHandle;
             this.movieGamename = gamename;
             this.movieGameMachine = moviegamemachine;
             this.moviePlayers = players;
@@ -128,7 +128,7 @@ namespace AlnoZa
             ReleaseDC(IntPtr.Zero, dc);
         }
 
-        private void FormMain_Load(object sender, EventArgs e)
+        private void frmRecordMovie_Load(object sender, EventArgs e)
         {
             LoadProfilesTocbb();
         }
@@ -203,8 +203,8 @@ namespace AlnoZa
 
                     // These are ratios of the encoder's source size to the primary monitor size.
                     // They turn screen pixels into source pixels when the two sizes differ.
-                    float heigth1 = (float)wesource_video.Height / (float)size.Height;
-                    float width1 = (float)wesource_video.Width / (float)size.Width;
+                    float heightRatio = (float)wesource_video.Height / size.Height;
+                    float widthRatio = (float)wesource_video.Width / size.Width;
 
                     // The fields must hold integers, or Convert throws. The catch below then shows
                     // the message on the caller's button. tbL holds the height and tbW the width.
@@ -212,16 +212,16 @@ namespace AlnoZa
                     Int32 y = Convert.ToInt32(tbY.Text);
                     Int32 l = Convert.ToInt32(tbL.Text);
                     Int32 w = Convert.ToInt32(tbW.Text);
-                    wesource_video.CroppingLeftMargin = (Int32)(x * width1);
-                    wesource_video.CroppingTopMargin = (Int32)(y * heigth1);
+                    wesource_video.CroppingLeftMargin = (Int32)(x * widthRatio);
+                    wesource_video.CroppingTopMargin = (Int32)(y * heightRatio);
                     // Right and bottom margins are what lies outside the rectangle. On 1920x1080
                     // with a 1920x1080 source (ratio 1), x=100, y=50, w=800, l=600 gives left 100,
                     // top 50, right 1920-800-100=1020, bottom 1080-600-50=430. With a source 960
                     // wide, the left and right margins halve to 50 and 510.
                     Int32 h1 = size.Height - l - y;
                     Int32 w1 = size.Width - w - x;
-                    wesource_video.CroppingRightMargin = (Int32)(w1 * width1);
-                    wesource_video.CroppingBottomMargin = (Int32)(h1 * heigth1);
+                    wesource_video.CroppingRightMargin = (Int32)(w1 * widthRatio);
+                    wesource_video.CroppingBottomMargin = (Int32)(h1 * heightRatio);
                 }
 
                 WMEncProfile2Class profileobj = new WMEncProfile2Class();
@@ -314,7 +314,7 @@ namespace AlnoZa
                 // The final ".wmv" name is built here, e.g. "a_g_2_0_t_m_00_.wmv". The stop
                 // handler uses it as the rename target, so it must be set before stopping. Any old
                 // file with that name is removed now.
-                movieFilename = movieFilename + "_" + "00".ToString() + "_.wmv";
+                movieFilename = movieFilename + "_00_.wmv";
                 string movieFullFilename2 = directoryPath + "\\" + movieFilename;
                 if (System.IO.File.Exists(movieFullFilename2))
                 {
@@ -405,8 +405,8 @@ namespace AlnoZa
                                aretc = wep2.EnumAudioCodec(audiocodec,out ConstVal);
 
 
-                               int vudiocodec = wepAudience.get_VideoCodec(0);
-                               vretc = wep2.EnumVideoCodec(vudiocodec,out ConstVal2);
+                               int videocodec = wepAudience.get_VideoCodec(0);
+                               vretc = wep2.EnumVideoCodec(videocodec,out ConstVal2);
                            }
                            catch (System.Exception)
                            {
@@ -540,8 +540,8 @@ namespace AlnoZa
         {
             if (rbScreen.Checked)
             {
-                tbX.Text = Convert.ToString(0);
-                tbY.Text = Convert.ToString(0);
+                tbX.Text = "0";
+                tbY.Text = "0";
                 tbL.Text = Convert.ToString(SystemInformation.PrimaryMonitorSize.Height);
                 tbW.Text = Convert.ToString(SystemInformation.PrimaryMonitorSize.Width);
             }
@@ -558,7 +558,7 @@ namespace AlnoZa
         /// <summary>
         /// Ends the window pick. Drawing lastrect once more erases the last reversible frame.
         /// </summary>
-        private void FormMain_MouseUp(object sender, MouseEventArgs e)
+        private void frmRecordMovie_MouseUp(object sender, MouseEventArgs e)
         {
             if (bMouseCaptured)
             {
@@ -641,7 +641,7 @@ namespace AlnoZa
             tbY.Text = rc.top.ToString();
             tbL.Text = rc.Height().ToString();
             tbW.Text = rc.Width().ToString();
-            DrawRectOnScreen(rect, (float)2.0, Color.Red);
+            DrawRectOnScreen(rect, 2.0f, Color.Red);
         }
 
         /// <summary>
@@ -649,7 +649,7 @@ namespace AlnoZa
         /// form even outside it, so client coordinates are turned into screen coordinates before
         /// asking which window lies under the cursor.
         /// </summary>
-        private void FormMain_MouseMove(object sender, MouseEventArgs e)
+        private void frmRecordMovie_MouseMove(object sender, MouseEventArgs e)
         {
             if (bMouseCaptured)
             {
@@ -660,7 +660,7 @@ namespace AlnoZa
                 GetWindowRect(hwnd, ref rc);
                 System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rc.left,
                     rc.top, rc.Width(), rc.Height());
-                DrawRectOnScreen(rect, (float)2.0, Color.Red);
+                DrawRectOnScreen(rect, 2.0f, Color.Red);
             }
         }
 
@@ -735,15 +735,15 @@ namespace AlnoZa
 
 
                 //框架后第二个步骤，设置输出格式
-                IWMEncProfileCollection recvcolle = enc.ProfileCollection;
-                IWMEncProfile tmprecv;
-                for (int i = 0; i < recvcolle.Count; i++)
+                IWMEncProfileCollection profiles = enc.ProfileCollection;
+                IWMEncProfile profile;
+                for (int i = 0; i < profiles.Count; i++)
                 {
-                    tmprecv = recvcolle.Item(i);
-                    if (tmprecv.Name == cbbEncProfile.SelectedItem.ToString())
+                    profile = profiles.Item(i);
+                    if (profile.Name == cbbEncProfile.SelectedItem.ToString())
                     {
                         
-                         wesource_group.Profile = tmprecv;
+                         wesource_group.Profile = profile;
                          break;
                     }
                 }
@@ -752,11 +752,6 @@ namespace AlnoZa
                 IWMEncPushDistribution wed = (IWMEncPushDistribution)(enc.Broadcast);
                 string strServerName = "203.0.113.10:8080";
                 string strPublishingPoint = "PUBLISHING_POINT_NAME";
-                string strFileName = "Sample_Broadcast";
-                string strInfoFile = "NAME OF THE BROACAST INFORMATION FILE";
-                string strNSCFile = "NAME OF THE NSC FILE TO CREATE";
-                string strNSCUrl = "URL TO THE NSC FILE YOU CREATE";
-                string strAnnounceFile = "NAME OF THE ANNOUNCMENT FILE";
 
                 wed.ServerName = strServerName;
                 wed.PublishingPoint = strPublishingPoint;
@@ -844,7 +839,7 @@ namespace AlnoZa
         /// If a recording is still running, the normal stop path runs first, including the rename
         /// and the upload prompt, before the window closes.
         /// </summary>
-        private void frmRecordMoive_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmRecordMovie_FormClosing(object sender, FormClosingEventArgs e)
         {
             if(buttonCapStop.Enabled)buttonCapStop_Click(sender, e);
             enc = null;
