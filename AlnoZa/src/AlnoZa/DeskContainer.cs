@@ -67,34 +67,34 @@ namespace AlnoZa
             // The desk type is loaded from the hall's DLL in the entry assembly's folder. If no
             // exported class implements IDeskAddIn, this is null and CreateInstance throws.
             Type deskAddInType = GetDeskAddInType(hallInfo.HallDll);
-            DeskInfo di = null;
-            BaseDesk pd1 = null;
+            DeskInfo deskInfo = null;
+            BaseDesk desk = null;
 
             for (int k = 0; k < hallInfo.MaxDeskCount; k++)
             {
-                di = new DeskInfo();
-                di.HallId = hallInfo.HallId;
-                di.DeskId = k + 1;
-                di.GameDLL = hallInfo.GameDll;
-                di.GameCatelog = hallInfo.GameCatelog;
+                deskInfo = new DeskInfo();
+                deskInfo.HallId = hallInfo.HallId;
+                deskInfo.DeskId = k + 1;
+                deskInfo.GameDLL = hallInfo.GameDll;
+                deskInfo.GameCatelog = hallInfo.GameCatelog;
                 
                 //buff 桌号从1开始编号
-                di.GameStatu = EnumGameStatu.Normal;
+                deskInfo.GameStatu = EnumGameStatu.Normal;
                 // The desk type needs a public constructor taking a DeskInfo and must derive from
                 // BaseDesk, or this cast fails.
-                pd1 = (BaseDesk)Activator.CreateInstance(deskAddInType, di);
+                desk = (BaseDesk)Activator.CreateInstance(deskAddInType, deskInfo);
 
                 //last 设置控件名称
-                pd1.Name = "paneDesk" + (k + 1).ToString();
-                pd1.OnDeskClicked += new EventHandler<BaseDesk.DeskEvent>(OnDeskClick);
+                desk.Name = "paneDesk" + (k + 1).ToString();
+                desk.OnDeskClicked += new EventHandler<BaseDesk.DeskEvent>(OnDeskClick);
 
                 // Desks fill each row left to right. With 3 columns, k = 4 (desk 5) gives column
                 // 1, row 1, which is point (267, 260).
-                int row_col = k % columnCount;
-                int col_row = k / columnCount;
+                int column = k % columnCount;
+                int row = k / columnCount;
 
-                pd1.Location = new System.Drawing.Point((row_col) * DESK_WIDTH, col_row * DESK_HEIGHT);
-                this.Controls.Add(pd1);
+                desk.Location = new System.Drawing.Point(column * DESK_WIDTH, row * DESK_HEIGHT);
+                this.Controls.Add(desk);
 
 
             }
@@ -180,15 +180,15 @@ namespace AlnoZa
             // column count changes.
             if (this.hallInfo == null)
                 return;
-            int my_columnCount = this.Width / DESK_WIDTH;
-            my_columnCount = my_columnCount == 0 ? 1 : my_columnCount;
+            int newColumnCount = this.Width / DESK_WIDTH;
+            newColumnCount = newColumnCount == 0 ? 1 : newColumnCount;
 
-            if (columnCount == my_columnCount)
+            if (columnCount == newColumnCount)
             {
                 return;
             }
 
-            columnCount = my_columnCount;
+            columnCount = newColumnCount;
 
             for (int k = 0; k < hallInfo.MaxDeskCount; k++)
             {
@@ -198,12 +198,12 @@ namespace AlnoZa
                     // must stay in step.
                     if (ctl.Name == "paneDesk" + (k + 1).ToString())
                     {
-                        int row_col = k % columnCount;
-                        int col_row = k / columnCount;
+                        int column = k % columnCount;
+                        int row = k / columnCount;
 
                         IDeskAddIn desk = (IDeskAddIn)ctl;
 
-                        desk.Location = new System.Drawing.Point((row_col) * DESK_WIDTH, col_row * DESK_HEIGHT);
+                        desk.Location = new System.Drawing.Point(column * DESK_WIDTH, row * DESK_HEIGHT);
 
                         this.Controls.Add((Control)desk);
                     }

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 namespace AlnoZa
 {
     /// <summary>
-    /// A ListView that, when OwnerDraw, draws the cell of column ProgressColumIndex as a progress
+    /// A ListView that, when OwnerDraw, draws the cell of column ProgressColumnIndex as a progress
     /// bar of its number (0 to 100) and everything else the usual way.
     /// </summary>
     public class ListViewEx : ListView
     {
-        public int ProgressColumIndex { get; set; } = -1;
+        public int ProgressColumnIndex { get; set; } = -1;
         public Color ProgressColor { get; set; } = Color.Lime;
         public Color ProgressTextColor { get; set; } = Color.Black;
 
@@ -23,7 +23,7 @@ namespace AlnoZa
         {
             base.OnDrawSubItem(e);
             double percent;
-            if (e.ColumnIndex != ProgressColumIndex || !double.TryParse(e.SubItem.Text, out percent))
+            if (e.ColumnIndex != ProgressColumnIndex || !double.TryParse(e.SubItem.Text, out percent))
             {
                 e.DrawDefault = true;
                 return;

@@ -89,7 +89,7 @@ namespace AlnoZa
             this.dgUsers.Name = "dgUsers";
             this.dgUsers.OwnerDraw = true;
             this.dgUsers.ProgressColor = System.Drawing.Color.Lime;
-            this.dgUsers.ProgressColumIndex = -1;
+            this.dgUsers.ProgressColumnIndex = -1;
             this.dgUsers.ProgressTextColor = System.Drawing.Color.Black;
             this.dgUsers.Size = new System.Drawing.Size(312, 7);
             this.dgUsers.TabIndex = 1;

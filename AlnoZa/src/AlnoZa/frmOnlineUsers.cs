@@ -346,7 +346,7 @@ namespace AlnoZa
         private void dgUsers_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
             // Sets column 12 as ListViewEx's progress column. The designer starts it at -1.
-            dgUsers.ProgressColumIndex = 12;
+            dgUsers.ProgressColumnIndex = 12;
             
         }
     }
