@@ -25,19 +25,19 @@ namespace AlnoZa.Tests
                 Assert.True(Ui.Wait(() => (tile = new[] { "myGameList1", "myGameList2", "myGameList3" }
                     .SelectMany(n => ((Control)Ui.Get(main, n)).Controls.Cast<MyGame>()).FirstOrDefault(g => g.GameName == series)) != null));
                 Ui.Call(main, "myGameList1_DoubleClicked", tile, EventArgs.Empty);
-                Assert.True(Ui.Wait(() => Tree(frmBrarobexMain.frm).Nodes.Count > 0));
-                job(main, frmBrarobexMain.frm);
+                Assert.True(Ui.Wait(() => Tree(frmBrarobexMain.hallWindow).Nodes.Count > 0));
+                job(main, frmBrarobexMain.hallWindow);
             }
             finally
             {
-                foreach (Form room in new Form[] { MainForm.frm, MainForm.frm1, MainForm.frm2 }.Where(f => f != null))
+                foreach (Form room in new Form[] { MainForm.sgRoom, MainForm.fcRoom, MainForm.mdRoom }.Where(f => f != null))
                 {
                     room.Close();
                 }
-                if (frmBrarobexMain.frm != null && !frmBrarobexMain.frm.IsDisposed)
+                if (frmBrarobexMain.hallWindow != null && !frmBrarobexMain.hallWindow.IsDisposed)
                 {
-                    frmBrarobexMain.frm.Close();
-                    Ui.Wait(() => frmBrarobexMain.frm.IsDisposed);
+                    frmBrarobexMain.hallWindow.Close();
+                    Ui.Wait(() => frmBrarobexMain.hallWindow.IsDisposed);
                 }
                 Ui.Close(main);
             }
@@ -139,13 +139,13 @@ namespace AlnoZa.Tests
                     Assert.True(Ui.Wait(() => Desks(tab)[2].DeskInfo.GameStatu == EnumGameStatu.Game));
                     Click(Desks(tab)[2]);
                     Assert.True(Ui.Wait(() => Ui.Messages.Contains("这张桌子正在游戏中")));
-                    Assert.Null(tab.frm1);
+                    Assert.Null(tab.fcRoom);
 
                     HallTabPage second = Enter(hall, 3);
                     Assert.True(Ui.Wait(() => Desks(second)[0].SeatName(1) == "Bob"));
                     Click(Desks(second)[0]);
-                    Assert.True(Ui.Wait(() => second.frm1 != null));
-                    Assert.Same(second.frm1, MainForm.frm1);
+                    Assert.True(Ui.Wait(() => second.fcRoom != null));
+                    Assert.Same(second.fcRoom, MainForm.fcRoom);
                     Assert.True(Ui.Wait(() => Desks(second)[0].SeatName(2) == "Alice"));
                     Assert.Equal(EnumGameStatu.Normal, UserSettings.Instance.GameStatu);
                 });

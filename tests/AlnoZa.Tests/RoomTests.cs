@@ -27,7 +27,7 @@ namespace AlnoZa.Tests
                     Assert.True(Ui.Wait(() => HallTests.Desks(tab)[0].SeatName(1) == "Bob"));
                     HallTests.Click(HallTests.Desks(tab)[0]);
                     RoomForm room = null;
-                    Assert.True(Ui.Wait(() => (room = (RoomForm)tab.frm ?? (RoomForm)tab.frm1 ?? tab.frm2) != null));
+                    Assert.True(Ui.Wait(() => (room = (RoomForm)tab.sgRoom ?? (RoomForm)tab.fcRoom ?? tab.mdRoom) != null));
                     Assert.True(Ui.Wait(() => HallTests.Desks(tab)[0].SeatName(2) == "Alice"));
                     job(bob, tab, room);
                 });
@@ -53,7 +53,7 @@ namespace AlnoZa.Tests
                 room.Close();
                 Assert.True(Ui.Wait(() => HallTests.Desks(tab)[0].SeatName(2) == null));
                 Assert.True(bob.Received.OfType<LeaveDesk>().Any(m => m.Protocol == "526" && m.UserId == 1));
-                Assert.Null(MainForm.frm ?? (Form)MainForm.frm1 ?? MainForm.frm2);
+                Assert.Null(MainForm.sgRoom ?? (Form)MainForm.fcRoom ?? MainForm.mdRoom);
                 Assert.Equal(EnumGameStatu.InHall, UserSettings.Instance.GameStatu);
             });
         }

@@ -19,9 +19,9 @@ namespace AlnoZa
     /// </summary>
     public class HallTabPage : TabPage
     {
-        public FrmSGRoom frm;
-        public FrmFCRoom frm1;
-        public FrmMDRoom frm2;
+        public FrmSGRoom sgRoom;
+        public FrmFCRoom fcRoom;
+        public FrmMDRoom mdRoom;
 
         private readonly DeskContainer deskContainer = new DeskContainer();
         /// <summary>
@@ -75,7 +75,7 @@ namespace AlnoZa
 
         private Form Room
         {
-            get { return (Form)frm ?? (Form)frm1 ?? frm2; }
+            get { return (Form)sgRoom ?? (Form)fcRoom ?? mdRoom; }
         }
 
         /// <summary>
@@ -303,18 +303,18 @@ namespace AlnoZa
             string console = (HallInfo.GameCatelog ?? "").Trim().ToLower();
             if (console == "fcroms")
             {
-                MainForm.frm1 = frm1 = new FrmFCRoom(this, jd.DeskId);
-                frm1.Show();
+                MainForm.fcRoom = fcRoom = new FrmFCRoom(this, jd.DeskId);
+                fcRoom.Show();
             }
             else if (console == "mdroms")
             {
-                MainForm.frm2 = frm2 = new FrmMDRoom(this, jd.DeskId);
-                frm2.Show();
+                MainForm.mdRoom = mdRoom = new FrmMDRoom(this, jd.DeskId);
+                mdRoom.Show();
             }
             else
             {
-                MainForm.frm = frm = new FrmSGRoom(this, jd.DeskId);
-                frm.Show();
+                MainForm.sgRoom = sgRoom = new FrmSGRoom(this, jd.DeskId);
+                sgRoom.Show();
             }
         }
 
@@ -323,12 +323,12 @@ namespace AlnoZa
         /// </summary>
         public void RoomClosed()
         {
-            frm = null;
-            frm1 = null;
-            frm2 = null;
-            MainForm.frm = null;
-            MainForm.frm1 = null;
-            MainForm.frm2 = null;
+            sgRoom = null;
+            fcRoom = null;
+            mdRoom = null;
+            MainForm.sgRoom = null;
+            MainForm.fcRoom = null;
+            MainForm.mdRoom = null;
         }
     }
 }

@@ -13,9 +13,9 @@ namespace AlnoZa
 {
     public class MainForm : Form
     {
-        public static FrmSGRoom frm = null;
-        public static FrmFCRoom frm1 = null;
-        public static FrmMDRoom frm2 = null;
+        public static FrmSGRoom sgRoom = null;
+        public static FrmFCRoom fcRoom = null;
+        public static FrmMDRoom mdRoom = null;
         private IContainer components = null;
         private bool reClose=false;
         private int number = 0;
@@ -590,7 +590,7 @@ namespace AlnoZa
             try
             {
                 HallTabPage tp = (HallTabPage)(tabControlHall.TabPages[number]);
-                if (tp.frm != null||tp.frm1!=null||tp.frm2!=null)
+                if (tp.sgRoom != null||tp.fcRoom!=null||tp.mdRoom!=null)
                 {
                     actionFocus f = new actionFocus(tp.ToString);
                     Invoke(f);
@@ -824,7 +824,7 @@ namespace AlnoZa
                     {
                         if (!tabControlHall.TabPages.ContainsKey(s)) continue;
                         tp = (HallTabPage)(tabControlHall.TabPages[s]);
-                        if (tp.frm != null||tp.frm1!=null||tp.frm2!=null)
+                        if (tp.sgRoom != null||tp.fcRoom!=null||tp.mdRoom!=null)
                         {
                             if(!reClose)
                             {

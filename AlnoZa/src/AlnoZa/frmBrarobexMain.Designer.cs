@@ -3,7 +3,7 @@ namespace AlnoZa
 {
     partial class frmBrarobexMain
     {
-        public static frmBrarobexClient.MainForm frm = null;
+        public static frmBrarobexClient.MainForm hallWindow = null;
 
 
 

@@ -714,7 +714,7 @@ namespace AlnoZa
         {
             this.BringToFront();
 
-            if (frm == null || frm.IsDisposed)
+            if (hallWindow == null || hallWindow.IsDisposed)
                 return;
 
             int x = picQQGroup.Left;
@@ -723,22 +723,22 @@ namespace AlnoZa
             Point pnt = this.PointToScreen(new Point(x, y));
 
 
-            frm.WindowState = FormWindowState.Maximized;
+            hallWindow.WindowState = FormWindowState.Maximized;
 
-            frm.Show();
-
-
-            frm.Focus();
+            hallWindow.Show();
 
 
-            frm.BringToFront();
+            hallWindow.Focus();
+
+
+            hallWindow.BringToFront();
 
             GameFormFront();
 
 
         }
 
-        private void frm_FormClosing(object sender, FormClosingEventArgs e)
+        private void hallWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
 
@@ -846,9 +846,9 @@ namespace AlnoZa
 
                         notifyIcon1.Visible = true;
                         this.Visible = false;
-                        if (frm != null && !frm.IsDisposed)
+                        if (hallWindow != null && !hallWindow.IsDisposed)
                         {
-                            frm.Hide();
+                            hallWindow.Hide();
                         }
                         if (frmOnline != null)
                             frmOnline.WindowState = FormWindowState.Minimized;
@@ -867,11 +867,11 @@ namespace AlnoZa
                         resizeMainForm();
 
 
-                        if (frm != null && !frm.IsDisposed)
+                        if (hallWindow != null && !hallWindow.IsDisposed)
                         {
-                            frm.Focus();
-                            frm.BringToFront();
-                            frm.WindowState = FormWindowState.Normal;
+                            hallWindow.Focus();
+                            hallWindow.BringToFront();
+                            hallWindow.WindowState = FormWindowState.Normal;
                             GameFormFront();
                         }
                         break;
@@ -881,10 +881,10 @@ namespace AlnoZa
             }
 
 
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                frm.Focus();
-                frm.BringToFront();
+                hallWindow.Focus();
+                hallWindow.BringToFront();
                 GameFormFront();
             }
         }
@@ -946,12 +946,12 @@ namespace AlnoZa
         {
             this.Cursor = Cursors.WaitCursor;
             lklblAllgame.Enabled = false;
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                if (frm.TopMost)
+                if (hallWindow.TopMost)
                 {
-                    frm.TopMost = false;
-                    frm.SendToBack();
+                    hallWindow.TopMost = false;
+                    hallWindow.SendToBack();
                 }
             }
             RequestGameLt();
@@ -972,12 +972,12 @@ namespace AlnoZa
             //消除疯狂FC向前显示的问题
 
 
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                if (frm.TopMost)
+                if (hallWindow.TopMost)
                 {
-                    frm.TopMost = false;
-                    frm.SendToBack();
+                    hallWindow.TopMost = false;
+                    hallWindow.SendToBack();
                 }
             }
 
@@ -1021,12 +1021,12 @@ namespace AlnoZa
             frmOnline.Visible = false;
             this.Cursor = Cursors.WaitCursor;
             lklblAllgame.Enabled = false;
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                if (frm.TopMost)
+                if (hallWindow.TopMost)
                 {
-                    frm.TopMost = false;
-                    frm.SendToBack();
+                    hallWindow.TopMost = false;
+                    hallWindow.SendToBack();
                 }
             }
             showTab(tabtype.lib, ((Control)sender).Tag.ToString());
@@ -1081,15 +1081,15 @@ namespace AlnoZa
         {
 
 
-            if (MainForm.frm != null && !frm.IsDisposed)
+            if (MainForm.sgRoom != null && !hallWindow.IsDisposed)
             {
-                MainForm.frm.WindowState = FormWindowState.Normal;
-                MainForm.frm.Focus();
+                MainForm.sgRoom.WindowState = FormWindowState.Normal;
+                MainForm.sgRoom.Focus();
             }
-            if (MainForm.frm1 != null && !MainForm.frm1.IsDisposed)
+            if (MainForm.fcRoom != null && !MainForm.fcRoom.IsDisposed)
             {
-                MainForm.frm1.WindowState = FormWindowState.Normal;
-                MainForm.frm1.Focus();
+                MainForm.fcRoom.WindowState = FormWindowState.Normal;
+                MainForm.fcRoom.Focus();
             }
         }
 
@@ -1103,10 +1103,10 @@ namespace AlnoZa
         {
             if ((UserSettings.Instance.GameStatu != EnumGameStatu.Hall))
             {
-                if (frm != null && !frm.IsDisposed)
+                if (hallWindow != null && !hallWindow.IsDisposed)
                 {
-                    frm.Focus();
-                    frm.BringToFront();
+                    hallWindow.Focus();
+                    hallWindow.BringToFront();
                     GameFormFront();
 
                     return;
@@ -1119,34 +1119,34 @@ namespace AlnoZa
 
                 MyGame mg = (MyGame)sender;
 
-                if (frm != null && !frm.IsDisposed)
+                if (hallWindow != null && !hallWindow.IsDisposed)
                 {
                     // A reused window is kept above the main window only while the player is in
                     // the hall.
-                    if (!frm.TopMost)
+                    if (!hallWindow.TopMost)
                         if (UserSettings.Instance.GameStatu == EnumGameStatu.Hall)
-                            frm.TopMost = true;
+                            hallWindow.TopMost = true;
                 }
 
 
-                if (frm == null || frm.IsDisposed)
+                if (hallWindow == null || hallWindow.IsDisposed)
                 {
 
-                    // frm is assigned before resizeMainForm, which returns early while frm is null
+                    // hallWindow is assigned before resizeMainForm, which returns early while it is null
                     // and is what first shows the new window.
-                    frm = new frmBrarobexClient.MainForm();
-                    frm.loadData(mg.GameName, Convert.ToInt32(mg.GameID), mg.GameCategory);
-                    frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
+                    hallWindow = new frmBrarobexClient.MainForm();
+                    hallWindow.loadData(mg.GameName, Convert.ToInt32(mg.GameID), mg.GameCategory);
+                    hallWindow.FormClosing += new FormClosingEventHandler(hallWindow_FormClosing);
                     resizeMainForm();
 
 
                 }
                 else
                 {
-                    frm.closeAllRoom();
-                    frm.loadData(mg.GameName, Convert.ToInt32(mg.GameID), mg.GameCategory);
-                    frm.WindowState = FormWindowState.Normal;
-                    frm.BringToFront();
+                    hallWindow.closeAllRoom();
+                    hallWindow.loadData(mg.GameName, Convert.ToInt32(mg.GameID), mg.GameCategory);
+                    hallWindow.WindowState = FormWindowState.Normal;
+                    hallWindow.BringToFront();
                 }
 
 
@@ -1202,9 +1202,9 @@ namespace AlnoZa
 
         private void picboxAdvert_Click(object sender, EventArgs e)
         {
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                frm.Hide();
+                hallWindow.Hide();
             }
             if (frmOnline != null && !frmOnline.IsDisposed)
             {
@@ -1217,7 +1217,6 @@ namespace AlnoZa
         {
             try
             {
-                // This local frm hides the static room window field.
                 frmRomUploadManage frm = new frmRomUploadManage();
                 frm.TopMost = true;
                 frm.BringToFront();
@@ -1276,10 +1275,10 @@ namespace AlnoZa
 
         private void picBoxMyroom_Click(object sender, EventArgs e)
         {
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                frm.BringToFront();
-                frm.Show();
+                hallWindow.BringToFront();
+                hallWindow.Show();
             }
 
         }
@@ -1351,12 +1350,12 @@ namespace AlnoZa
             frmOnline.Visible = false;
             this.Cursor = Cursors.WaitCursor;
             lklbllMyGame.Enabled = false;
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                if (frm.TopMost)
+                if (hallWindow.TopMost)
                 {
-                    frm.TopMost = false;
-                    frm.SendToBack();
+                    hallWindow.TopMost = false;
+                    hallWindow.SendToBack();
                 }
             }
             if ((Control)sender != null)
@@ -1378,9 +1377,9 @@ namespace AlnoZa
 
         private void lblVersion_Click(object sender, EventArgs e)
         {
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                frm.Hide();
+                hallWindow.Hide();
             }
             if (frmOnline != null && !frmOnline.IsDisposed)
             {
@@ -1437,12 +1436,12 @@ namespace AlnoZa
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            if (frm != null && !frm.IsDisposed)
+            if (hallWindow != null && !hallWindow.IsDisposed)
             {
-                if (frm.TopMost)
+                if (hallWindow.TopMost)
                 {
-                    frm.TopMost = false;
-                    frm.SendToBack();
+                    hallWindow.TopMost = false;
+                    hallWindow.SendToBack();
                 }
             }
 
@@ -1500,8 +1499,8 @@ namespace AlnoZa
             try
             {
                 frmOnline.Visible = false;
-                if (frm != null && !frm.IsDisposed)
-                    frm.TopMost = false;
+                if (hallWindow != null && !hallWindow.IsDisposed)
+                    hallWindow.TopMost = false;
 
                 if (fvm == null || fvm.IsDisposed)
                 {

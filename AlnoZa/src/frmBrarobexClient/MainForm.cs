@@ -47,8 +47,8 @@ namespace frmBrarobexClient
         private delegate string actionFocus();
 
         #region 更新进度条
-        public static FrmSGRoom frm;
-        public static FrmFCRoom frm1;
+        public static FrmSGRoom sgRoom;
+        public static FrmFCRoom fcRoom;
         private FrmWait frmWait = null;
         /// <summary>
         /// ShowDialog blocks until FrmWait closes; only then is this form brought to the front.
@@ -522,7 +522,7 @@ namespace frmBrarobexClient
 
                 // The hall is not left while one of the tab's room forms is open; the tab's action
                 // is run on the UI thread instead.
-                if (tp.frm != null || tp.frm1 != null || tp.frm2 != null)
+                if (tp.sgRoom != null || tp.fcRoom != null || tp.mdRoom != null)
                 {
                     actionFocus act = new actionFocus(tp.ToString);
                     this.Invoke(act);
@@ -777,7 +777,7 @@ namespace frmBrarobexClient
                             // A tab with an open room form stops the whole pass before any later
                             // tab is left. reClose limits the focus action to once per close
                             // attempt.
-                            if (tp.frm != null || tp.frm1 != null || tp.frm2 != null)
+                            if (tp.sgRoom != null || tp.fcRoom != null || tp.mdRoom != null)
                             {
                                 if (!reClose)
                                 {
