@@ -89,7 +89,7 @@ namespace AlnoZa.Tests
             {
                 CategoryGameList library = (CategoryGameList)Ui.Get(main, "categoryGameList1");
                 TabControl tabs = (TabControl)Ui.Get(main, "tbcMain");
-                Ui.Call(main, "lklbllMyGame_Click", Ui.Get(main, "lklbllMyGame"), EventArgs.Empty);
+                Ui.Call(main, "lklblMyGame_Click", Ui.Get(main, "lklblMyGame"), EventArgs.Empty);
                 ((CheckBox)Ui.Get(main, "cbxFC")).Checked = false;
                 ((CheckBox)Ui.Get(main, "cbxMD")).Checked = false;
                 Ui.Call(main, "button1_Click", Ui.Get(main, "button12"), EventArgs.Empty);

@@ -54,7 +54,7 @@ namespace AlnoZa
             this.cbxFC = new System.Windows.Forms.CheckBox();
             this.button15 = new System.Windows.Forms.Button();
             this.lklblAllgame = new System.Windows.Forms.LinkLabel();
-            this.lklbllMyGame = new System.Windows.Forms.LinkLabel();
+            this.lklblMyGame = new System.Windows.Forms.LinkLabel();
             this.tbcMain = new System.Windows.Forms.TabControl();
             this.tpIndex = new System.Windows.Forms.TabPage();
             this.pnlIndex = new System.Windows.Forms.Panel();
@@ -231,7 +231,7 @@ namespace AlnoZa
             this.panel8.Controls.Add(this.cbxFC);
             this.panel8.Controls.Add(this.button15);
             this.panel8.Controls.Add(this.lklblAllgame);
-            this.panel8.Controls.Add(this.lklbllMyGame);
+            this.panel8.Controls.Add(this.lklblMyGame);
             this.panel8.Cursor = System.Windows.Forms.Cursors.Hand;
             this.panel8.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel8.Location = new System.Drawing.Point(3, 3);
@@ -420,21 +420,21 @@ namespace AlnoZa
             this.lklblAllgame.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.lklblAllgame.Click += new System.EventHandler(this.picGameLib_Click);
             // 
-            // lklbllMyGame
+            // lklblMyGame
             // 
-            this.lklbllMyGame.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lklbllMyGame.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lklbllMyGame.Image = ((System.Drawing.Image)(resources.GetObject("lklbllMyGame.Image")));
-            this.lklbllMyGame.LinkColor = System.Drawing.Color.Black;
-            this.lklbllMyGame.Location = new System.Drawing.Point(3, -9);
-            this.lklbllMyGame.Name = "lklbllMyGame";
-            this.lklbllMyGame.Size = new System.Drawing.Size(83, 56);
-            this.lklbllMyGame.TabIndex = 14;
-            this.lklbllMyGame.TabStop = true;
-            this.lklbllMyGame.Tag = "我拥有的游戏";
-            this.lklbllMyGame.Text = "我拥有的游戏";
-            this.lklbllMyGame.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.lklbllMyGame.Click += new System.EventHandler(this.lklbllMyGame_Click);
+            this.lklblMyGame.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lklblMyGame.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lklblMyGame.Image = ((System.Drawing.Image)(resources.GetObject("lklblMyGame.Image")));
+            this.lklblMyGame.LinkColor = System.Drawing.Color.Black;
+            this.lklblMyGame.Location = new System.Drawing.Point(3, -9);
+            this.lklblMyGame.Name = "lklblMyGame";
+            this.lklblMyGame.Size = new System.Drawing.Size(83, 56);
+            this.lklblMyGame.TabIndex = 14;
+            this.lklblMyGame.TabStop = true;
+            this.lklblMyGame.Tag = "我拥有的游戏";
+            this.lklblMyGame.Text = "我拥有的游戏";
+            this.lklblMyGame.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.lklblMyGame.Click += new System.EventHandler(this.lklblMyGame_Click);
             // 
             // tbcMain
             // 
@@ -1127,7 +1127,7 @@ namespace AlnoZa
             this.Text = "zendenex-多机种怀旧游戏联网平台2013";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmBrarobexMain_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmBrarobexMain_Load);
             this.ResizeEnd += new System.EventHandler(this.frmBrarobexMain_ResizeEnd);
             this.LocationChanged += new System.EventHandler(this.frmBrarobexMain_LocationChanged);
             this.SizeChanged += new System.EventHandler(this.frmBrarobexMain_SizeChanged);
@@ -1204,7 +1204,7 @@ namespace AlnoZa
         private System.Windows.Forms.Button button14;
         private System.Windows.Forms.Button button13;
         private System.Windows.Forms.Button button11;
-        private System.Windows.Forms.LinkLabel lklbllMyGame;
+        private System.Windows.Forms.LinkLabel lklblMyGame;
         private System.Windows.Forms.Button button15;
         private System.Windows.Forms.PictureBox picBoxUpRom;
         private System.Windows.Forms.Label lblVersion;

@@ -66,7 +66,6 @@ namespace AlnoZa
             {
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                int i = 0;
                 // SetProcessWorkingSetSize exists only on NT-based Windows.
                 if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {                    
@@ -140,7 +139,7 @@ namespace AlnoZa
 
         /// <summary>
         /// ShowDialog blocks until the login dialog ends. Its result is read back through
-        /// UserSettings.Instance.LoginStatus in Form1_Load.
+        /// UserSettings.Instance.LoginStatus in frmBrarobexMain_Load.
         /// </summary>
         private void ShowLoginForm()
         {
@@ -225,9 +224,6 @@ namespace AlnoZa
         /// </summary>
         private bool CheckRoms(string roms, string sizes, string GameCatelog)
         {
-            #region
-
-
             bool ret = true;
             string[] allRoms = roms.Split(',');
             string[] allSizes = sizes.Split(',');
@@ -239,8 +235,6 @@ namespace AlnoZa
 
                 filepath = Path.Combine(gameSavePath, GameCatelog);
                 filepath = Path.Combine(filepath, allRoms[i]);
-
-                string message = "";
 
                 // A rooted rom name replaces the whole path in Path.Combine, and one with ".." can
                 // climb out. Both count as not present, so no file elsewhere is probed.
@@ -262,7 +256,6 @@ namespace AlnoZa
 
 
             return ret;
-            #endregion
         }
 
         /// <summary>
@@ -392,20 +385,17 @@ namespace AlnoZa
             try
             {
                 CommonProtocol cp = (CommonProtocol)sender;
-                string protocol = cp.Protocol;
-                switch (protocol)
+                switch (cp.Protocol)
                 {
                     case "566"://游戏类别列表
                         ResponseGameListByType rgl = (ResponseGameListByType)cp;
                         GameList = rgl.GameList;
-                        Action showGl = new Action(ShowGameList);
-                        this.Invoke(showGl);
+                        this.Invoke(new Action(ShowGameList));
                         break;
                     case "568"://我收藏的游戏
                         ResponseFavoriteGame rfg = (ResponseFavoriteGame)cp;
                         FavoriteList = rfg.GameList;
-                        Action showFav = new Action(ShowFavoriteList);
-                        this.Invoke(showFav);
+                        this.Invoke(new Action(ShowFavoriteList));
                         break;
                     case "502.1":
                         break;
@@ -425,7 +415,7 @@ namespace AlnoZa
         /// <summary>
         /// 请求游戏类型列表
         /// </summary>
-        private void RequestGameLt()
+        private void RequestHotGameList()
         {
             RequestGamelist rgl = new RequestGamelist();
             rgl.Protocol = "565";
@@ -465,7 +455,7 @@ namespace AlnoZa
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmBrarobexMain_Load(object sender, EventArgs e)
         {
             try
             {
@@ -607,7 +597,7 @@ namespace AlnoZa
             args += "\"" + this.Handle.ToString() + "\" ";
 
 
-            System.Diagnostics.Process process1 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(exePath) { Arguments = args });
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(exePath) { Arguments = args });
 
             return true;
         }
@@ -625,10 +615,6 @@ namespace AlnoZa
                 return;
             }
 
-            #region
-
-
-
             BaseGame bg = (BaseGame)sender;
 
 
@@ -638,11 +624,7 @@ namespace AlnoZa
             rf.UserID = UserSettings.Instance.UserId.ToString();
             rf.GameID = bg.GameID.ToString();
             SocketHelper.Instance().Send(rf);
-            #endregion
         }
-
-        #region
-
 
         /// <summary>
         /// WM_COPYDATA is answered here and not passed on to base; every other message takes the
@@ -655,9 +637,7 @@ namespace AlnoZa
             switch (m.Msg)
             {
                 case WM_COPYDATA:
-                    COPYDATASTRUCT mystr = new COPYDATASTRUCT();
-                    Type mytype = mystr.GetType();
-                    mystr = (COPYDATASTRUCT)m.GetLParam(mytype);
+                    COPYDATASTRUCT mystr = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
 
                     if (mystr.lpData.Trim() == true.ToString().Trim())
                     {
@@ -668,9 +648,9 @@ namespace AlnoZa
                         rf.UserID = UserSettings.Instance.UserId.ToString();
                         rf.GameID = UserSettings.Instance.GameID.ToString();
                         SocketHelper.Instance().Send(rf);
-                        // lklbllMyGame_Click accepts a null sender and then uses an empty tab
+                        // lklblMyGame_Click accepts a null sender and then uses an empty tab
                         // title.
-                        lklbllMyGame_Click(null, null);
+                        lklblMyGame_Click(null, null);
 
                     }
                     break;
@@ -680,7 +660,6 @@ namespace AlnoZa
             }
 
         }
-        #endregion
 
         private void myGameList1_Clicked(object sender, EventArgs e)
         {
@@ -707,8 +686,8 @@ namespace AlnoZa
         }
 
         /// <summary>
-        /// Called on move, on Normal and Maximized, and when a room window is first created. It
-        /// keeps that window maximized and in front, and returns early when no room window is open.
+        /// Called on move, on Normal and Maximized, and when the hall window is first created. It
+        /// keeps that window maximized and in front, and returns early when no hall window is open.
         /// </summary>
         private void resizeMainForm()
         {
@@ -828,8 +807,8 @@ namespace AlnoZa
         }
 
         /// <summary>
-        /// Minimizing hides the form to the tray icon along with the room window. Normal and
-        /// Maximized bring the room window back. The block after the switch runs for every state.
+        /// Minimizing hides the form to the tray icon along with the hall window. Normal and
+        /// Maximized bring the hall window back. The block after the switch runs for every state.
         /// </summary>
         private void frmBrarobexMain_SizeChanged(object sender, EventArgs e)
         {
@@ -902,7 +881,7 @@ namespace AlnoZa
 
                 notifyIcon1.Visible = false;
                 this.Visible = true;
-                // Setting Maximized raises SizeChanged, whose Maximized branch restores the room
+                // Setting Maximized raises SizeChanged, whose Maximized branch restores the hall
                 // window.
                 this.WindowState = FormWindowState.Maximized;
                 this.BringToFront();
@@ -954,7 +933,7 @@ namespace AlnoZa
                     hallWindow.SendToBack();
                 }
             }
-            RequestGameLt();
+            RequestHotGameList();
             showSearchInGameList();
             showTab(tabtype.lib, ((Control)sender).Tag.ToString());
         }
@@ -1173,7 +1152,7 @@ namespace AlnoZa
         private void frmBrarobexMain_Move(object sender, EventArgs e)
         {
             // Moving the main window re-runs resizeMainForm, which re-maximizes and raises the
-            // room window.
+            // hall window.
             resizeMainForm();
         }
 
@@ -1345,11 +1324,11 @@ namespace AlnoZa
 
         }
 
-        private void lklbllMyGame_Click(object sender, EventArgs e)
+        private void lklblMyGame_Click(object sender, EventArgs e)
         {
             frmOnline.Visible = false;
             this.Cursor = Cursors.WaitCursor;
-            lklbllMyGame.Enabled = false;
+            lklblMyGame.Enabled = false;
             if (hallWindow != null && !hallWindow.IsDisposed)
             {
                 if (hallWindow.TopMost)
@@ -1358,7 +1337,7 @@ namespace AlnoZa
                     hallWindow.SendToBack();
                 }
             }
-            if ((Control)sender != null)
+            if (sender != null)
             {
                 showTab(tabtype.mygame, ((Control)sender).Tag.ToString());
             }
@@ -1366,7 +1345,7 @@ namespace AlnoZa
             {
                 showTab(tabtype.mygame, "");
             }
-            lklbllMyGame.Enabled = true;
+            lklblMyGame.Enabled = true;
             this.Cursor = Cursors.Default;
         }
 
@@ -1399,13 +1378,12 @@ namespace AlnoZa
             int y = picQQGroup.Top + picQQGroup.Height;
 
 
-            // roomListPanelWidth holds panel8's height and sets the form's Height.
-            int roomListPanelWidth = panel8.Height;
+            // The online window is as high as panel8.
+            int onlineWindowHeight = panel8.Height;
 
-            // roomListPanelHeight holds the working-area width less panel8's width and sets the
-            // form's Width. Example: a 1366-wide area with panel8 94 wide gives 1272, the area
-            // right of the left panel.
-            int roomListPanelHeight = Screen.PrimaryScreen.WorkingArea.Width - panel8.Width;
+            // The online window's width is the working-area width less panel8's width. Example: a
+            // 1366-wide area with panel8 94 wide gives 1272, the area right of the left panel.
+            int onlineWindowWidth = Screen.PrimaryScreen.WorkingArea.Width - panel8.Width;
 
             Point pnt = this.PointToScreen(new Point(x, y));
 
@@ -1413,8 +1391,8 @@ namespace AlnoZa
             frmOnline.Show();
             frmOnline.Left = pnt.X;
             frmOnline.Top = pnt.Y;
-            frmOnline.Height = roomListPanelWidth;
-            frmOnline.Width = roomListPanelHeight;
+            frmOnline.Height = onlineWindowHeight;
+            frmOnline.Width = onlineWindowWidth;
 
             frmOnline.BringToFront();
         }
