@@ -16,8 +16,8 @@ namespace AlnoZa
     public partial class frmOnlineUsers : Form
     {
         private frmBrarobexMain frmBrarobexMain;
-        private Service s = null;
-        private string strusrids = "'0'";
+        private Service service = null;
+        private string quotedUserNames = "'0'";
         private List<UserInfo> uList = new List<UserInfo>();
         private List<string> delList = new List<string>();
 
@@ -27,26 +27,24 @@ namespace AlnoZa
             this.frmBrarobexMain = frm;
             // This handler is attached to the shared SocketHelper instance and is detached only in
             // FormClosed.
-            SocketHelper.Instance().BuildText +=new EventHandler(sockhp_BuildText);
+            SocketHelper.Instance().BuildText +=new EventHandler(OnBuildText);
         }
 
-        void sockhp_BuildText(object sender, EventArgs e)
+        void OnBuildText(object sender, EventArgs e)
         {
             try
             {
                 CommonProtocol cp = (CommonProtocol)sender;
-                string protocol = cp.Protocol;
-                switch (protocol)
+                switch (cp.Protocol)
                 {
                     case "574":
-                        Protocol.Common.RequestOnLineUsers ceur = (Protocol.Common.RequestOnLineUsers)cp;
+                        Protocol.Common.RequestOnLineUsers onlineUsers = (Protocol.Common.RequestOnLineUsers)cp;
 
-                        uList = ceur.UserList;
+                        uList = onlineUsers.UserList;
 
-                        Action uu = new Action(ShowOnUsers);
-                        // Invoke runs ShowOnUsers on the form's thread, so the list view is
+                        // Invoke runs ShowOnlineUsers on the form's thread, so the list view is
                         // updated only there.
-                        this.Invoke(uu);
+                        this.Invoke(new Action(ShowOnlineUsers));
                         break;
 
                 }
@@ -57,13 +55,13 @@ namespace AlnoZa
             }
         }
 
-        private void ShowOnUsers()
+        private void ShowOnlineUsers()
         {
             try
             {
-                strusrids = "'0'";
+                quotedUserNames = "'0'";
                 this.frmBrarobexMain.lkShowOnlineUser.Text = "显示在线玩家(" + uList.Count.ToString() + ")";
-                // While minimized, only the count on the main form changes. strusrids stays at
+                // While minimized, only the count on the main form changes. quotedUserNames stays at
                 // "'0'", so the timed web query names no user.
                 if (this.WindowState == FormWindowState.Minimized)
                 {
@@ -77,7 +75,7 @@ namespace AlnoZa
                     // Builds a quoted, comma-separated name list led by '0', with single quotes
                     // doubled. Names amy and o'k give '0','amy','o''k'. The timer sends this list
                     // to GetOnLineUserAsync.
-                    strusrids = strusrids + ",'" + (ui.UserName ?? "").Replace("'", "''") + "'";
+                    quotedUserNames = quotedUserNames + ",'" + (ui.UserName ?? "").Replace("'", "''") + "'";
 
                     if (this.dgUsers.Items.ContainsKey(ui.UserId.ToString()))
                     {
@@ -103,7 +101,7 @@ namespace AlnoZa
                         r.SubItems[3].Text = ui.DeskID.ToString();
                         r.SubItems[4].Text = ui.SeatingHallName.ToString();
                         if (ui.GameName != null)
-                            r.SubItems[5].Text = ui.GameName.ToString();
+                            r.SubItems[5].Text = ui.GameName;
 
                         string status = ui.GameStatu.ToString();
                         // Maps the enum names to display text. Normal, Game and Prepare get
@@ -124,7 +122,7 @@ namespace AlnoZa
                         lvi.SubItems.Add(ui.GameServerPing.ToString());
                         lvi.SubItems.Add(ui.DeskID.ToString());
                         lvi.SubItems.Add(ui.SeatingHallName.ToString());
-                        if (ui.GameName != null) lvi.SubItems.Add(ui.GameName.ToString());
+                        if (ui.GameName != null) lvi.SubItems.Add(ui.GameName);
                         else lvi.SubItems.Add("");
 
                         string status = ui.GameStatu.ToString();
@@ -217,8 +215,8 @@ namespace AlnoZa
 
             string ip = UserSettings.Instance.SeverIP;
             string url = "http://" + ip + "/CommWebservice/Service.asmx";
-            s = WebServiceHelper.CreateMyService(url);
-            s.GetOnLineUserCompleted +=new GetOnLineUserCompletedEventHandler(s_GetOnLineUserCompleted);
+            service = WebServiceHelper.CreateMyService(url);
+            service.GetOnLineUserCompleted +=new GetOnLineUserCompletedEventHandler(service_GetOnLineUserCompleted);
   
             Protocol.Common.RequestOnLineUsers usersObject = new Protocol.Common.RequestOnLineUsers();
             usersObject.Protocol = "573";
@@ -227,7 +225,7 @@ namespace AlnoZa
             
         }
 
-        void s_GetOnLineUserCompleted(object sender, GetOnLineUserCompletedEventArgs e)
+        void service_GetOnLineUserCompleted(object sender, GetOnLineUserCompletedEventArgs e)
         {
             try
             {
@@ -266,8 +264,8 @@ namespace AlnoZa
 
         private void frmOnlineUsers_FormClosed(object sender, FormClosedEventArgs e)
         {
-            SocketHelper.Instance().BuildText -= new EventHandler(sockhp_BuildText);
-            s.GetOnLineUserCompleted -=new GetOnLineUserCompletedEventHandler(s_GetOnLineUserCompleted);
+            SocketHelper.Instance().BuildText -= new EventHandler(OnBuildText);
+            service.GetOnLineUserCompleted -=new GetOnLineUserCompletedEventHandler(service_GetOnLineUserCompleted);
         }
 
         private void frmOnlineUsers_FormClosing(object sender, FormClosingEventArgs e)
@@ -287,11 +285,11 @@ namespace AlnoZa
         {
             try
             {
-                Protocol.Common.RequestOnLineUsers ceur = new Protocol.Common.RequestOnLineUsers();
+                Protocol.Common.RequestOnLineUsers request = new Protocol.Common.RequestOnLineUsers();
                 // Refresh sends the request as "573". The list itself is filled when a "574"
                 // message arrives.
-                ceur.Protocol = "573";
-                SocketHelper.Instance().Send(ceur);
+                request.Protocol = "573";
+                SocketHelper.Instance().Send(request);
             }
             catch
             {
@@ -306,14 +304,14 @@ namespace AlnoZa
 
         /// <summary>
         /// Fires every 10000 ms. It requests the online list, queries experience for the names in
-        /// strusrids, and reports the local user's experience.
+        /// quotedUserNames, and reports the local user's experience.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
             try
             {
                 button2_Click(sender, e);
-                s.GetOnLineUserAsync(strusrids, "ttt");
+                service.GetOnLineUserAsync(quotedUserNames, "ttt");
                 updateExp();
             }
             catch
@@ -329,12 +327,12 @@ namespace AlnoZa
             {
                 // The parameter format is user name, a bar, then 1 when idle or 5 otherwise.
                 parames += "|1";
-                s.UpdateUserExperienceAsync(parames);
+                service.UpdateUserExperienceAsync(parames);
             }
             else
             {
                 parames += "|5";
-                s.UpdateUserExperienceAsync(parames);
+                service.UpdateUserExperienceAsync(parames);
             }
         }
 
