@@ -269,14 +269,14 @@ namespace AlnoZa
         {
             try
             {
-                var gameScoreList = new Protocol.Common.RequestHallList
+                var requestHallList = new Protocol.Common.RequestHallList
                 {
                     UserID=userid,
                     Protocol = "535",
                     GameName = "",
                     GameSeries = GameSeries
                 };
-                Communication.Client.SocketHelper.Instance().Send(gameScoreList);
+                Communication.Client.SocketHelper.Instance().Send(requestHallList);
             }
             catch (Exception exception)
             {
@@ -299,29 +299,26 @@ namespace AlnoZa
                 {
                     case "510":
                         var responseDisconnect = (Protocol.Common.ResponseDisconnect)p;
-                        Action<int, int> UpdateHallPeopleCount2 = DisplayTreeview;
-                        Invoke(UpdateHallPeopleCount2, responseDisconnect.HallId, -1);
+                        Invoke(new Action<int, int>(DisplayTreeview), responseDisconnect.HallId, -1);
                         break;
                     case "512":
                         var responseLeaveHall = (Protocol.Common.ResponseLeaveHall)p;
-                        Action<int, int> UpdateHallPeopleCount3 = DisplayTreeview;
-                        Invoke(UpdateHallPeopleCount3, responseLeaveHall.HallId, -1);
+                        Invoke(new Action<int, int>(DisplayTreeview), responseLeaveHall.HallId, -1);
                         break;
                     case "514":
                         var responseJoinHall = (Protocol.Common.ResponseJoinHall)p;
-                        Action<int, int> UpdateHallPeopleCount4 = DisplayTreeview;
-                        Invoke(UpdateHallPeopleCount4, responseJoinHall.HallId, 1);
+                        Invoke(new Action<int, int>(DisplayTreeview), responseJoinHall.HallId, 1);
                         break;
 
                     case "536":
-                        var HallList = (Protocol.Common.ResponseHallList)p;
-                        hallList = HallList.HallList;
+                        var responseHallList = (Protocol.Common.ResponseHallList)p;
+                        hallList = responseHallList.HallList;
                         action = () => DisplayHallAndGameList();
                         Invoke(action);
                         break;
                     case "538":
-                        var HallCount = (Protocol.Common.ResponseHallCount)p;
-                        hallCountTable = HallCount.HallCount;
+                        var responseHallCount = (Protocol.Common.ResponseHallCount)p;
+                        hallCountTable = responseHallCount.HallCount;
                         action = () => DisplayHallCountList();
                         while (!this.IsHandleCreated) { }
                         Invoke(action);
@@ -330,7 +327,7 @@ namespace AlnoZa
                         var gameScore = (Protocol.Common.ResponseGameScoreByUser)p;
                         gameScoreTable = gameScore.GameScoreList;
                         while (!this.IsHandleCreated) { }
-                        action = () => RequestHallList(((EntitySet.Common.UserInfo)EntitySet.Client.UserSettings.Instance).UserId, gameName);
+                        action = () => RequestHallList(EntitySet.Client.UserSettings.Instance.UserId, gameName);
                         Invoke(action);
                         break;
                     case "544":
@@ -351,8 +348,7 @@ namespace AlnoZa
                         {
                             EntitySet.Client.UserSettings.Instance.SeatingHallId = 0;
                         }
-                        System.Action<int> _action = RemoveHallTab;
-                        Invoke(_action, responseLeaveHallresponse.HallId);
+                        Invoke(new System.Action<int>(RemoveHallTab), responseLeaveHallresponse.HallId);
                         break;
                 }
 
@@ -425,30 +421,30 @@ namespace AlnoZa
             {
                 Show();
                 tvHallList.Nodes.Clear();
-                TreeNode gameNodeA = null;
+                TreeNode lastHallNode = null;
                 foreach (var hall in hallList)
                 {
-                    if (gameNodeA == null || hall.GameId != (int)gameNodeA.Parent.Tag) //显示游戏名和房间信息
+                    if (lastHallNode == null || hall.GameId != (int)lastHallNode.Parent.Tag) //显示游戏名和房间信息
                     {
-                        var xx = new TreeNode
+                        var gameNode = new TreeNode
                         {
                             Tag = hall.GameId,
                             Text = hall.GameName
                         };
-                        tvHallList.Nodes.Add(xx);
-                        var yy = new TreeNode();
-                        yy.Tag = hall;
-                        yy.Text = hall.HallName + "(" + hall.CurrentPeopleCount.ToString() + "/" + hall.MaxPeopleCount.ToString() + ")";
-                        gameNodeA = yy;
-                        xx.Nodes.Add(gameNodeA);
+                        tvHallList.Nodes.Add(gameNode);
+                        var hallNode = new TreeNode();
+                        hallNode.Tag = hall;
+                        hallNode.Text = hall.HallName + "(" + hall.CurrentPeopleCount.ToString() + "/" + hall.MaxPeopleCount.ToString() + ")";
+                        lastHallNode = hallNode;
+                        gameNode.Nodes.Add(lastHallNode);
 
                     }
                     else   //显示房间信息
                     {
-                        var yy = new TreeNode();
-                        yy.Tag = hall;
-                        yy.Text = hall.HallName + "(" + hall.CurrentPeopleCount.ToString() + "/" + hall.MaxPeopleCount.ToString() + ")";
-                        gameNodeA.Parent.Nodes.Add(yy);
+                        var hallNode = new TreeNode();
+                        hallNode.Tag = hall;
+                        hallNode.Text = hall.HallName + "(" + hall.CurrentPeopleCount.ToString() + "/" + hall.MaxPeopleCount.ToString() + ")";
+                        lastHallNode.Parent.Nodes.Add(hallNode);
                     }
                 }
                 tvHallList.ExpandAll();
@@ -510,12 +506,11 @@ namespace AlnoZa
                 {
                     try
                     {
-                        string hallname = "", GameNameAndHallName = "";
+                        string GameNameAndHallName = "";
                         lock (hallList)
                         {
                             var hallInfo = hallList.FindLast(x => x.HallId == hallId);
                             if (hallInfo == null) return;
-                            hallname = hallInfo.HallName;
                             GameNameAndHallName = hallInfo.GameName + "[" + hallInfo.HallName + "]";
                         }
                         HallTabPage hallTabPage = null;
@@ -637,15 +632,15 @@ namespace AlnoZa
             string[] FileName = roms.Split(',');
             string[] gameSize = sizes.Split(',');
             string gamepath =Application.StartupPath + "\\config\\games\\";
-            string fileight = "";
+            string filePath = "";
             for (int i = 0; i < FileName.Length; i++)
             {
-                fileight =  Path.Combine(gamepath, GameCatelog);
-                fileight = Path.Combine(fileight, FileName[i]);
-                FileInfo fi = new FileInfo(fileight);
+                filePath =  Path.Combine(gamepath, GameCatelog);
+                filePath = Path.Combine(filePath, FileName[i]);
+                FileInfo fi = new FileInfo(filePath);
                 
                 //长度不想等时。。。也算没有
-                if (!File.Exists(fileight) || fi.Length != Convert.ToInt32(gameSize[i]))
+                if (!File.Exists(filePath) || fi.Length != Convert.ToInt32(gameSize[i]))
                 {
                     ok = false;
                     break;
@@ -661,8 +656,7 @@ namespace AlnoZa
 
         private bool TryDownLoadGame(object sender)
         {
-            EntitySet.Common.HallInfo hallInfo;
-            hallInfo = ((EntitySet.Common.HallInfo)(sender));
+            EntitySet.Common.HallInfo hallInfo = (EntitySet.Common.HallInfo)sender;
 
             string ip = EntitySet.Client.UserSettings.Instance.SeverIP;
             string path = Application.StartupPath + "\\config\\games\\" + hallInfo.GameCatelog;
@@ -678,7 +672,7 @@ namespace AlnoZa
                 ProcessStartInfo startInfo = new ProcessStartInfo(FileName);
                 startInfo.Arguments = web;
 
-                Process p = Process.Start(startInfo);
+                Process.Start(startInfo);
                 return true;
             }
 
@@ -718,8 +712,7 @@ namespace AlnoZa
                 ShowUpdating(null);
                 if (tvHallList.SelectedNode.Level == 1)
                 {
-                    EntitySet.Common.HallInfo hallInfo;
-                    hallInfo = ((EntitySet.Common.HallInfo)(tvHallList.SelectedNode.Tag));
+                    EntitySet.Common.HallInfo hallInfo = (EntitySet.Common.HallInfo)tvHallList.SelectedNode.Tag;
                     if (hallInfo.CurrentPeopleCount < hallInfo.MaxPeopleCount)  //人数没有满
                     {
                         HallTabPage hallTabPage = null;
@@ -735,12 +728,11 @@ namespace AlnoZa
                         {
                             hallInfo.CurrentPeopleCount += 1;
                             tvHallList.SelectedNode.Text = hallInfo.HallName + "(" + hallInfo.CurrentPeopleCount.ToString() + "/" + hallInfo.MaxPeopleCount.ToString() + ")";
-                            int score = 0;
                             EntitySet.Client.UserSettings.Instance.UserHallList.Add(new EntitySet.Common.UserHallInfo
                             {
                                 UserId = EntitySet.Client.UserSettings.Instance.UserId,
                                 HallId = hallInfo.HallId,
-                                Score = score
+                                Score = 0
                             });
                             hallTabPage = new HallTabPage(hallInfo);
                             tabControlHall.Controls.Add(hallTabPage);
@@ -778,14 +770,14 @@ namespace AlnoZa
 
        
 
-        private static bool closeProccess(string[] exeAry)
+        private static bool closeProcess(string[] exeAry)
         {
             bool hasStart = false;
             try
             {
-                Process[] proccessAry = Process.GetProcesses();
+                Process[] processes = Process.GetProcesses();
 
-                foreach (Process p in proccessAry)
+                foreach (Process p in processes)
                 {
                     foreach (string curExeName in exeAry)
                     {
@@ -931,7 +923,7 @@ namespace AlnoZa
                 GameID=hallInf.GameId.ToString()
             };
             Communication.Client.SocketHelper.Instance().Send(p);
-            Action action =()=> RequestHallList(((EntitySet.Common.UserInfo)EntitySet.Client.UserSettings.Instance).UserId, gameName);
+            Action action =()=> RequestHallList(EntitySet.Client.UserSettings.Instance.UserId, gameName);
             Invoke(action);
         }
 
