@@ -170,9 +170,8 @@ namespace frmBrarobexClient
                 CommonProtocol pro = (CommonProtocol)sender;
                 if (pro == null)
                     return;
-                string protocol = pro.Protocol;
                 Action action = null;
-                switch (protocol)
+                switch (pro.Protocol)
                 {
                     //掉线
                     case "510":
@@ -343,15 +342,15 @@ namespace frmBrarobexClient
             try
             {
                 this.tvHallList.Nodes.Clear();
-                TreeNode gameNode = null;
+                TreeNode lastHallNode = null;
                 // Halls are grouped only while consecutive entries share a GameId, so hallList
                 // must arrive ordered by game. Game ids 1,1,2,1 give three parent nodes, with game
                 // 1 shown twice.
                 foreach (HallInfo hi in hallList)
                 {
-                    // gameNode is the last child added, so its Parent.Tag holds the boxed GameId
+                    // lastHallNode is the last hall node added, so its Parent.Tag holds the boxed GameId
                     // of the current group.
-                    if (gameNode == null || hi.GameId != (int)gameNode.Parent.Tag)
+                    if (lastHallNode == null || hi.GameId != (int)lastHallNode.Parent.Tag)
                     {
                         TreeNode parent = new TreeNode()
                         {
@@ -366,7 +365,7 @@ namespace frmBrarobexClient
                             Text = hi.HallName + "(" + hi.CurrentPeopleCount + "/" + hi.MaxPeopleCount + ")"
                         };
                         parent.Nodes.Add(child);
-                        gameNode = child;
+                        lastHallNode = child;
                     }
                     else
                     {
@@ -375,7 +374,7 @@ namespace frmBrarobexClient
                             Tag = hi,
                             Text = hi.HallName + "(" + hi.CurrentPeopleCount + "/" + hi.MaxPeopleCount + ")"
                         };
-                        gameNode.Parent.Nodes.Add(child);
+                        lastHallNode.Parent.Nodes.Add(child);
                     }
 
                 }
@@ -629,7 +628,7 @@ namespace frmBrarobexClient
             {
                 return false;
             }
-            string dir = Application.StartupPath + "\\DownloadGame.bat";
+            string exePath = Application.StartupPath + "\\DownloadGame.bat";
             // GameID is set before the download starts, for use once it finishes.
             UserSettings.Instance.GameID = hallInfo.GameId;
             string par = "\"http://" + StripQuotes(serverip) + "/nes/roms/" + StripQuotes(gameCatelog) + "/\" ";
@@ -638,9 +637,9 @@ namespace frmBrarobexClient
             par = par + "\"" + StripQuotes(destDir.Trim()) + "\" ";
             // The handle is passed as its decimal value.
             par = par + "\"" + this.Handle + "\" ";
-            ProcessStartInfo pri = new ProcessStartInfo(dir);
-            pri.Arguments = par;
-            Process.Start(pri);
+            ProcessStartInfo startInfo = new ProcessStartInfo(exePath);
+            startInfo.Arguments = par;
+            Process.Start(startInfo);
             return true;
         }
         private void tvHallList_DoubleClick(object sender, EventArgs e)
@@ -726,9 +725,9 @@ namespace frmBrarobexClient
         /// Compares ProcessName case-insensitively and kills every match. Returns true if any
         /// process matched; an exception stops the scan.
         /// </summary>
-        private static bool closeProccess(string[] exeAry)
+        private static bool closeProcess(string[] exeAry)
         {
-            bool donid = false;
+            bool killed = false;
             try
             {
                 Process[] targetProcesses = Process.GetProcesses();
@@ -738,7 +737,7 @@ namespace frmBrarobexClient
                     {
                         if (currentProcess.ProcessName.ToUpper() == exeName.ToUpper())
                         {
-                            donid = true;
+                            killed = true;
                             currentProcess.Kill();
                         }
                     }
@@ -746,7 +745,7 @@ namespace frmBrarobexClient
             }
             catch (System.Exception ex)
             { MessageBox.Show(ex.StackTrace + ex.Message); }
-            return donid;
+            return killed;
         }
 
         #endregion
@@ -758,7 +757,7 @@ namespace frmBrarobexClient
             try
             {
                 HallTabPage tp = null;
-                string roomName = "";
+                string tabNames = "";
                 lock (tabControlHall)
                 {
                     // Names are collected from the last tab down to index 1, so the main tab is
@@ -766,14 +765,14 @@ namespace frmBrarobexClient
                     for (int i = tabControlHall.TabPages.Count - 1; i >= 1; i--)
                     {
 
-                        roomName = roomName + tabControlHall.TabPages[i].Name + ",";
+                        tabNames = tabNames + tabControlHall.TabPages[i].Name + ",";
                     }
-                    string[] rooms = roomName.Split(',');
-                    foreach (string room in rooms)
+                    string[] names = tabNames.Split(',');
+                    foreach (string name in names)
                     {
-                        if (this.tabControlHall.TabPages.ContainsKey(room))
+                        if (this.tabControlHall.TabPages.ContainsKey(name))
                         {
-                            tp = (HallTabPage)this.tabControlHall.TabPages[room];
+                            tp = (HallTabPage)this.tabControlHall.TabPages[name];
                             // A tab with an open room form stops the whole pass before any later
                             // tab is left. reClose limits the focus action to once per close
                             // attempt.
