@@ -538,7 +538,7 @@ namespace GameCommu
         /// Maps Class to its emulator handle. Returns 0 for an unknown Class, and also for a null
         /// Class after the exception is shown.
         /// </summary>
-        public int getCurProceHandle()
+        public int getCurrentGameHandle()
         {
             try
             {
@@ -602,7 +602,7 @@ namespace GameCommu
         {
             try
             {
-                int handle = getCurProceHandle();
+                int handle = getCurrentGameHandle();
                 if (ValidateWindow(handle, false))
                 {
                     IPCTool.COPYDATASTRUCT cds;
