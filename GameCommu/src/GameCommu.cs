@@ -777,12 +777,11 @@ namespace GameCommu
         /// </summary>
         /// <param name="handle"></param>
         /// <param name="ctl"></param>
-        public void rePositionGameRect(string Class, Control ctl, int handle1)
+        public void rePositionGameRect(string Class, Control ctl, int handle)
         {
             try
             {
               DateTime start = DateTime.Now;
-              int handle = handle1;
               // Polls every 10 ms for a top-level window whose class name and title both equal
               // Class. After 15 s it shows the timeout box and stops; the handle is then still
               // invalid and nothing else happens.
