@@ -9,7 +9,7 @@ namespace ControlSetControl
     public class ControlSetControl : UserControl, IControlSetControl
     {
         //设置事件 
-        public delegate void TextChanged(object sender, EventArgs e);
+        public delegate void TextChangedHandler(object sender, EventArgs e);
 
         #region Fields (12) 
 
@@ -51,7 +51,7 @@ namespace ControlSetControl
         /// <summary>
         /// Virtual so derived screens can override how handlers are added and removed.
         /// </summary>
-        public virtual event TextChanged txtChanged;
+        public virtual event TextChangedHandler txtChanged;
 
         /// <summary>
         /// Does nothing in this base panel; derived screens may override it.

@@ -48,7 +48,7 @@ namespace ControlSetControl
         private PictureBox pictureBox11;
         private PictureBox pictureBox10;
         private PictureBox pictureBox7;
-        private TextChanged txtChangedHandler;
+        private TextChangedHandler txtChangedHandler;
         private gameKey p1button3;
         private gameKey p1button4;
         private gameKey p1button5;
@@ -621,13 +621,13 @@ namespace ControlSetControl
         /// <summary>
         /// 文本修改事件
         /// </summary>
-        public override event TextChanged txtChanged { 
+        public override event TextChangedHandler txtChanged { 
             // Delegate.Combine with a null handler returns the other one, so the first add needs
             // no special case.
-            add { txtChangedHandler = (TextChanged)Delegate.Combine(txtChangedHandler, value); } 
+            add { txtChangedHandler = (TextChangedHandler)Delegate.Combine(txtChangedHandler, value); } 
             // Removing a handler that was never added leaves the list unchanged. Removing the last
             // one leaves the field null.
-            remove { txtChangedHandler = (TextChanged)Delegate.Remove(txtChangedHandler, value); } 
+            remove { txtChangedHandler = (TextChangedHandler)Delegate.Remove(txtChangedHandler, value); } 
         }
         public gameKey P1button3{get{return p1button3;}set{p1button3=value;}}
         public gameKey P1button4{get{ return p1button4; } set { p1button4 = value; } }

@@ -18,7 +18,7 @@ namespace ControlSetControl
             this.set2.Top = 0;
         }
 
-        public override event ControlSetControl.TextChanged txtChanged;
+        public override event ControlSetControl.TextChangedHandler txtChanged;
 
        private   gameKey p1button3;
         public gameKey P1button3

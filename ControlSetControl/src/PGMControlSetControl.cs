@@ -62,7 +62,7 @@ public class PGMControlSetControl : ControlSetControl
         /// Backing delegate for txtChanged. It is only ever replaced through CompareExchange in
         /// the accessors.
         /// </summary>
-        private TextChanged txtChangedHandler;
+        private TextChangedHandler txtChangedHandler;
         /// <summary>
         /// Buttons 3 to 8 are stored here. The other bindings Parser writes to come from the base
         /// class.
@@ -643,29 +643,29 @@ public class PGMControlSetControl : ControlSetControl
         /// exchange, CompareExchange returns the new value and the loop retries on it. Removing a
         /// handler that was never added leaves the handler unchanged.
         /// </summary>
-        public override event TextChanged txtChanged
+        public override event TextChangedHandler txtChanged
         {
             add
             {
-                TextChanged previous;
-                TextChanged current = this.txtChangedHandler;
+                TextChangedHandler previous;
+                TextChangedHandler current = this.txtChangedHandler;
                 do
                 {
                     previous = current;
-                    TextChanged combined = (TextChanged) Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange<TextChanged>(ref this.txtChangedHandler, combined, previous);
+                    TextChangedHandler combined = (TextChangedHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<TextChangedHandler>(ref this.txtChangedHandler, combined, previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                TextChanged previous;
-                TextChanged current = this.txtChangedHandler;
+                TextChangedHandler previous;
+                TextChangedHandler current = this.txtChangedHandler;
                 do
                 {
                     previous = current;
-                    TextChanged removed = (TextChanged) Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange<TextChanged>(ref this.txtChangedHandler, removed, previous);
+                    TextChangedHandler removed = (TextChangedHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<TextChangedHandler>(ref this.txtChangedHandler, removed, previous);
                 }
                 while (current != previous);
             }
