@@ -160,13 +160,13 @@ namespace AlnoZa
         /// <summary>
         /// 显示大厅所有用户列表
         /// </summary>
-        public static void ShowReceiveUserListInHall(int hallId, List<ClientUserHallInfo> vwUserHallInfoList)
+        public static void ShowReceiveUserListInHall(int hallId, List<ClientUserHallInfo> userHallInfoList)
         {
             Console.WriteLine("Receive UserList in hall " + hallId);
             // The list must not be null; an empty list prints only the header lines.
-            Console.WriteLine("     Show UserList:" + vwUserHallInfoList.Count);
+            Console.WriteLine("     Show UserList:" + userHallInfoList.Count);
             Type type = typeof(ClientUserHallInfo);
-            foreach (ClientUserHallInfo u in vwUserHallInfoList)
+            foreach (ClientUserHallInfo u in userHallInfoList)
             {
                 foreach (PropertyInfo p in type.GetProperties())
                 {
